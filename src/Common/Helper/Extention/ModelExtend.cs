@@ -1,0 +1,41 @@
+using Common.Interface;
+using System.Linq;
+
+namespace Common.Helper.Extention
+{
+    public static class ModelExtend
+    {
+        public static bool TryGetModel<T>(this IModel[] models, out T model, bool isExact = false) where T : IModel
+        {
+            if (isExact)
+            {
+                // isExact compares type names only, so same-named types from different namespaces
+                // also match.
+                model = (T)models.FirstOrDefault(m => m.GetType().Name == typeof(T).Name);
+            }
+            else
+            {
+                model = (T)models.FirstOrDefault(m => m is T);
+            }
+
+            return model != null;
+        }
+
+        public static bool TryGetModels<T>(this IModel[] models, out T[] model, bool isExact = false) where T : IModel
+        {
+            if (isExact)
+            {
+                model = models.Where(m => m.GetType() == typeof(T)).Cast<T>().ToArray();
+            }
+            else
+            {
+                model = models.Where(m => m is T).Cast<T>().ToArray();
+            }
+
+            // ToArray never returns null, so this is always true. Check Length to see whether any
+            // models matched.
+            return model != null;
+        }
+
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace Common.Helper
+{
+    /// <summary>
+    /// Gives a rough byte-size estimate of a value, not its managed memory footprint.
+    /// </summary>
+    public static class SizeHelper<T>
+    {
+        private static int SizeOfObj(Type t, object thevalue)
+        {
+            Type type = t;
+            int result = 0;
+            if (type.IsValueType)
+            {
+                Type underlyingType = Nullable.GetUnderlyingType(type);
+                // Nullable types are measured as their underlying type, so int? gives 4 whether or
+                // not it has a value.
+                result = Marshal.SizeOf(underlyingType ?? type);
+            }
+            else if (thevalue == null)
+            {
+                return 0;
+            }
+            else if (thevalue is string)
+            {
+                // Counts bytes in the system ANSI code page, not in UTF-16.
+                result = Encoding.Default.GetByteCount(thevalue as string);
+            }
+            else if (type.IsArray && type.GetElementType().IsValueType)
+            {
+                // Only the first dimension is counted: an int[10] gives 10 × 4 = 40.
+                result = (thevalue as Array).GetLength(0) * Marshal.SizeOf(type.GetElementType());
+            }
+            else if (thevalue is System.IO.Stream)
+            {
+                System.IO.Stream stream = thevalue as System.IO.Stream;
+                result = (int)stream.Length;
+            }
+            else if (type.IsSerializable)
+            {
+                try
+                {
+                    using (System.IO.Stream stream2 = new System.IO.MemoryStream())
+                    {
+                        System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        binaryFormatter.Serialize(stream2, thevalue);
+                        // Uses the length of the binary-formatter payload, headers included. A
+                        // serialization failure leaves 0.
+                        result = (int)stream2.Length;
+                    }
+                }
+                catch
+                {
+                }
+            }
+            else
+            {
+                FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic);
+                for (int i = 0; i < fields.Length; i++)
+                {
+                    Type t2 = fields[i].FieldType;
+                    object thevalue2 = fields[i].GetValue(thevalue);
+                    // Each non-public instance field adds 4 plus its own recursive size, measured
+                    // by the field's declared type.
+                    result += 4 + SizeOfObj(t2, thevalue2);
+                }
+            }
+            // Last resort for anything still 0. A value Marshal cannot size stays 0.
+            if (result == 0)
+            {
+                try
+                {
+                    result = Marshal.SizeOf(thevalue);
+                }
+                catch
+                {
+                }
+            }
+            return result;
+        }
+
+        public static int SizeOf(T value)
+        {
+            return SizeOfObj(typeof(T), value);
+        }
+    }
+}

@@ -80,7 +80,7 @@ namespace Common.Helper
             catch (Exception ex)
             {
                 Console.WriteLine($"Error [DownloadFile]: {ex.Message}");
-                Common.Logger.Error(ex);
+                Logger.Error(ex);
 
                 return false;
             }

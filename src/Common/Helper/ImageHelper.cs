@@ -5,7 +5,7 @@ using System.Windows.Media.Imaging;
 using System.Drawing.Imaging;
 using ExtCore = System.Windows.Media;
 using System.Runtime.ExceptionServices;
-using Logger = Common.Logger;
+using Logger = Common.Helper.Logger;
 
 namespace Common.Helper
 {
@@ -30,7 +30,7 @@ namespace Common.Helper
                     foreach (var x in searcher.Get())
                     {
                         var name = x["Name"].ToString();
-                        Common.Logger.DebugInfo(
+                        Logger.DebugInfo(
                                 $"Name  -  { x["Name"] }</br>"
                               + $"DeviceID  -  { x["DeviceID"] }</br>"
                               + $"AdapterRAM  -  { x["AdapterRAM"] }</br>"
@@ -54,7 +54,7 @@ namespace Common.Helper
             }
             catch (Exception ex)
             {
-                Common.Logger.Error(ex);
+                Logger.Error(ex);
                 return false;
             }
         }
@@ -91,7 +91,7 @@ namespace Common.Helper
             }
             catch (Exception ex)
             {
-                Common.Logger.Error(ex);
+                Logger.Error(ex);
                 return new byte[0];
             }
         }
@@ -117,7 +117,7 @@ namespace Common.Helper
             }
             catch (Exception ex)
             {
-                Common.Logger.Error(ex);
+                Logger.Error(ex);
                 return new byte[0];
             }
         }
@@ -390,7 +390,7 @@ namespace Common.Helper
             }
             catch (Exception ex)
             {
-                Common.Logger.Error(ex);
+                Logger.Error(ex);
                 return new byte[0];
             }
         }

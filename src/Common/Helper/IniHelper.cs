@@ -24,7 +24,7 @@ namespace Common.Helper
                 throw new Exception("key non trovata.");
 
             // Returns the text after "=" with its spaces trimmed; an empty value gives "".
-            return line.Substring((key + "=").Length).Trim();
+            return line.TrimStart().Substring((key + "=").Length).Trim();
         }
     }
 }

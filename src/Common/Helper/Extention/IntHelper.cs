@@ -6,7 +6,7 @@ namespace Common.Helper.Extention
         /// Throws InvalidCastException when value is a boxed type other than int, such as a long or
         /// short.
         /// </summary>
-        public static int? ToIntOrNull(object value)
+        public static int? ToIntOrNull(this object value)
         {
             if (value == null)
                 return null;

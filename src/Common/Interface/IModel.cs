@@ -1,0 +1,9 @@
+namespace Common.Interface
+{
+    /// <summary>
+    /// Marks the models that ModelExtend looks up by type.
+    /// </summary>
+    public interface IModel
+    {
+    }
+}

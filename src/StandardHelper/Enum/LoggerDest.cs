@@ -1,0 +1,8 @@
+namespace StandardHelper.Enum
+{
+    public enum LoggerDest
+    {
+        EventLog,
+        File
+    }
+}

@@ -1,0 +1,9 @@
+namespace StandardHelper.Enum
+{
+    public enum LoggerType
+    {
+        Error,
+        Warning,
+        Info
+    }
+}

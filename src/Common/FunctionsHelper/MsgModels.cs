@@ -1,4 +1,5 @@
 using Common.Enum;
+using Common.Helper.Extention;
 using Common.Model;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using Common.Enum;
-using static Common.FunctionsHelper.FunctionHelper;
+using FunctionHelper;
 using Common.Model;
 
 namespace Common.FunctionsHelper

@@ -101,7 +101,7 @@ namespace Common.Helper
                         else
                         {
                             string[] rows1 = row.Split(',');
-                            quantity = rows1?[0].ToIntOrNull() ?? 1;
+                            quantity = rows1?[1].ToIntOrNull() ?? 1;
                         }
 
                         break;

@@ -1,3 +1,5 @@
+using System.Data;
+using System.Globalization;
 using System.Linq;
 
 namespace Common.Helper.Extention
@@ -27,6 +29,25 @@ namespace Common.Helper.Extention
         public static int ToInt(this object value)
         {
             return System.Convert.ToInt32(value);
+        }
+
+        /// <summary>
+        /// The number the text holds, or null when it holds none.
+        /// </summary>
+        public static int? ToIntOrNull(this string value)
+        {
+            return int.TryParse(value, out int result) ? result : (int?)null;
+        }
+
+        /// <summary>
+        /// Works out arithmetic text such as "2*3,5" (comma or point as decimal mark) as a double;
+        /// anything else is given back as it is.
+        /// </summary>
+        public static object Evaluate(this object value)
+        {
+            if (!(value is string text) || string.IsNullOrWhiteSpace(text))
+                return value;
+            return System.Convert.ToDouble(new DataTable().Compute(text.Replace(',', '.'), null), CultureInfo.InvariantCulture);
         }
 
         /// <summary>

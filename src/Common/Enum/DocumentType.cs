@@ -1,0 +1,10 @@
+namespace Common.Enum
+{
+    public enum DocumentType
+    {
+        InvoiceBuy,
+        WarehouseMovement,
+        InternalCashMovement,
+        CashTransaction
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.Enum
+{
+    public enum ElectronicPriceType
+    {
+        Smarti_Kette
+    }
+}

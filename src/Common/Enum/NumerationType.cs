@@ -1,0 +1,11 @@
+namespace Common.Enum
+{
+    public enum NumerationType
+    {
+        InvoiceBuy,
+        WarehouseMovement,
+        InternalCashMovement,
+        CashTransaction,
+        SellPromo
+    }
+}

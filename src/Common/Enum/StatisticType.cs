@@ -1,0 +1,6 @@
+namespace Common.Enum
+{
+    public enum StatisticType
+    {
+    }
+}

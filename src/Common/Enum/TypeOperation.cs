@@ -1,0 +1,9 @@
+namespace Common.Enum
+{
+    public enum TypeOperation
+    {
+        Plu,
+        PluAndWeight,
+        BagAndNom
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Model.Imports
+{
+    [Serializable]
+    public class ImportDocumentModel : Models
+    {
+    }
+}

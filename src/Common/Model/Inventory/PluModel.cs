@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Model.Inventory
+{
+    [Serializable]
+    public class PluModel : Models
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Common.Model
+{
+    [Serializable]
+    public class LicenseModel : Models
+    {
+        public bool CanMobile { get; set; }
+    }
+}

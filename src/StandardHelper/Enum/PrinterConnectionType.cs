@@ -1,0 +1,7 @@
+namespace StandardHelper.Enum
+{
+    public enum PrinterConnectionType
+    {
+        Share
+    }
+}

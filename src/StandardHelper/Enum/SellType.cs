@@ -1,0 +1,9 @@
+namespace StandardHelper.Enum
+{
+    public enum SellType
+    {
+        Price,
+        Weight,
+        Dependent
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using Common.Model.Filter;
+
+namespace StandardHelper.Models.Filter
+{
+    [Serializable]
+    public class AdvancedStatisticsFilter : PagedFilter
+    {
+    }
+}

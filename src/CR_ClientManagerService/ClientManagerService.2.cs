@@ -11,6 +11,7 @@ using Common.Service.ServiceModel.Login.Response;
 using Common.Helper;
 using Common.Helper.Extention;
 using Common.GlobalProperties;
+using Common.FunctionsHelper;
 
 namespace CR_ClientManagerService
 {
@@ -175,10 +176,7 @@ namespace CR_ClientManagerService
                                 SymmetricKey = res.SymmetricKey;
                                 GlobalProperty.Instance().CryptCallback = res.CryptCallback;
                             }
-                            // connect(false) already raises OnReconnect, so subscribers receive
-                            // the event twice per iteration.
                             connect(false);
-                            OnReconnect?.Invoke(this, new EventArgs());
                         }
                         // Cached for onDequeue so the decrypt decision does not read the global
                         // property for every message.
@@ -186,7 +184,11 @@ namespace CR_ClientManagerService
                     }
                     catch (Exception ex)
                     {
-                        if (tryRec > 3) _isReconnect = false;
+                        if (tryRec > 3)
+                        {
+                            _isReconnect = false;
+                            tryRec = 0;
+                        }
                         Logger.DebugWarning(ex);
                     }
                     finally
@@ -306,7 +308,7 @@ namespace CR_ClientManagerService
         {
             try
             {
-                CallbackMessage cbm;
+                CallbackMsg cbm;
 
                 // Encrypted payloads arrive as a JSON byte array, decrypted with the current
                 // symmetric key and decoded as UTF-16 text.
@@ -330,12 +332,12 @@ namespace CR_ClientManagerService
                     }
 
                     //deserializzo per avere l'oggetto callback
-                    cbm = System.Text.Encoding.Unicode.GetString(bytearr).FromJson<CallbackMessage>();
+                    cbm = System.Text.Encoding.Unicode.GetString(bytearr).FromJson<CallbackMsg>();
                 }
                 else
                 {
                     //crypt non attivo, deserializzo e basta
-                    cbm = e.Data.Json.FromJson<CallbackMessage>();
+                    cbm = e.Data.Json.FromJson<CallbackMsg>();
                 }
 
 

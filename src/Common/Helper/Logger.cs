@@ -134,7 +134,7 @@ namespace Common.Helper
 		/// Returns the caller's location followed by the message on its own line. The caller
 		/// attributes fill the location when the arguments are left out.
 		/// </summary>
-		public static string Trace(string message, [CallerMemberName] string callingMethod = "", [CallerFilePath] string callingFilePath = "", [CallerLineNumber] int callingFileLineNumber = 0)
+		public static string Trace(this string message, [CallerMemberName] string callingMethod = "", [CallerFilePath] string callingFilePath = "", [CallerLineNumber] int callingFileLineNumber = 0)
 		{
 			return $"   [{callingFilePath}->{callingMethod}:{callingFileLineNumber}]{Environment.NewLine}{message}";
 		}

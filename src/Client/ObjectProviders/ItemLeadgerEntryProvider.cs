@@ -1,4 +1,3 @@
-using Client.Models.Cache;
 using Client.Services;
 using Common.Helper;
 using Common.Model;

@@ -7,7 +7,6 @@ using Common.Model.Filter;
 using Common.Helper;
 using Common.Model;
 using Common.Service.ServiceModel.Vat;
-using Client.Helpers;
 using ServiceStack;
 using Client.Services;
 

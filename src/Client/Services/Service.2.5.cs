@@ -1,10 +1,6 @@
 using Common.Helper;
 using Common.Model;
-using Common.Model.Enum;
 using Common.Model.Filter;
-using Common.Model.Getter;
-using Common.Service.ServiceModel.System;
-using Common.Service.ServiceModel.System.Response;
 using Common.Service.ServiceModel.TicketsType;
 using Common.Service.ServiceModel.TicketsType.Response;
 using System;

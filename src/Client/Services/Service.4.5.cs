@@ -1,6 +1,5 @@
 using Common.Helper;
 using Common.Model;
-using Common.Model.Enum;
 using Common.Model.Filter;
 using Common.Service.ServiceModel.Supplier;
 using Common.Service.ServiceModel.Supplier.Response;

@@ -1,7 +1,5 @@
 using Common.Helper;
-using Common.Helpers;
 using Common.Model;
-using Common.Model.Enum;
 using Common.Model.Filter;
 using Common.Model.View;
 using Common.Service.ServiceModel.Vat;

@@ -5,7 +5,6 @@ using System.Windows;
 using Common.Model.Filter;
 using Common.Helper;
 using Common.Model;
-using Client.Helpers;
 using Common.Service.ServiceModel;
 using ServiceStack;
 

@@ -1,4 +1,3 @@
-using Client.CR_ClientManagerService;
 using Common.Helper;
 using Common.Model;
 using Common.Model.Filter;

@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Model
+{
+    [Serializable]
+    public class PointFidelityLeadgerEntryModel : Models
+    {
+    }
+}

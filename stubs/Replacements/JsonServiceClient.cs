@@ -45,6 +45,7 @@ namespace ServiceStack
             var request = (HttpWebRequest)WebRequest.Create(BaseUri + pathAndQuery);
             request.Method = method;
             request.ServicePoint.ConnectionLimit = 100;
+            request.ServicePoint.UseNagleAlgorithm = false;
             if (Timeout.HasValue)
                 request.Timeout = (int)Timeout.Value.TotalMilliseconds;
             if (body != null)

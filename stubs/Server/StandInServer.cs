@@ -51,6 +51,7 @@ namespace Server
             On<LoginRequest>(login);
             On<LogoutRequest>(logout);
             On<HeartbeatRequest>(r => new HeartbeatResponse(_symmetricKey, false));
+            registerOperations();
         }
 
         private class Subscription
@@ -179,7 +180,7 @@ namespace Server
                         break;
                     default:
                         var type = path.StartsWith("json/reply/") ? findType(path.Substring("json/reply/".Length)) : null;
-                        if (type == null || !_handlers.TryGetValue(type, out var handler))
+                        if (type == null)
                         {
                             reply(context, 404, JsonSerializer.SerializeToString(new { Message = $"No handler for {path}" }));
                             return;
@@ -187,7 +188,8 @@ namespace Server
                         var json = context.Request.HttpMethod == "GET"
                             ? Uri.UnescapeDataString(context.Request.Url.Query.TrimStart('?'))
                             : new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                        var response = handler(JsonSerializer.DeserializeFromString(json, type));
+                        var request = JsonSerializer.DeserializeFromString(json, type);
+                        var response = _handlers.TryGetValue(type, out var handler) ? handler(request) : answerRecords(request);
                         reply(context, 200, JsonSerializer.SerializeToString(response, response.GetType()));
                         return;
                 }
@@ -213,6 +215,7 @@ namespace Server
             var bytes = Encoding.UTF8.GetBytes(json);
             context.Response.StatusCode = status;
             context.Response.ContentType = "application/json";
+            context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
         }

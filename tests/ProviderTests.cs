@@ -1,0 +1,53 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using Client.ObjectProviders;
+using Common.Model;
+using VisualApplicationFramework.Controls.Virtualization;
+using Xunit;
+
+namespace Tests
+{
+    public class ProviderTests : IClassFixture<ServiceFixture>
+    {
+        readonly ServiceFixture _fixture;
+
+        public ProviderTests(ServiceFixture fixture) => _fixture = fixture;
+
+        /// <summary>
+        /// Three stored records paged two a row through the provider: all three arrive, the row past the end is empty.
+        /// </summary>
+        void Page<T>(IItemsProvider<T> provider) where T : Models, new()
+        {
+            for (int i = 0; i < 3; i++) _fixture.Server.Save(new T());
+            var stored = typeof(T) == typeof(ServerConfigModel) ? 1 : 3;
+            var list = new NewVirtualCollection<T>(provider, 2);
+            list.RefreshAll();
+            Assert.Equal(stored, list.Count);
+            Assert.Equal(_fixture.Server.Records<T>()[stored - 1].ID, list[stored - 1].ID);
+            Assert.Null(list[stored]);
+        }
+
+        [Fact]
+        public void EveryProviderPagesItsRecordsThroughTheService()
+        {
+            var providers = typeof(GetFilter).Assembly.GetTypes().Where(t => t.GetInterfaces().Any(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IItemsProvider<>))).ToList();
+            Assert.Equal(34, providers.Count);
+            foreach (var type in providers)
+            {
+                var filter = FormatterServices.GetUninitializedObject(type.GetField("_filter", BindingFlags.NonPublic | BindingFlags.Instance).FieldType);
+                var provider = Activator.CreateInstance(type, _fixture.Service, (GetFilter)(() => filter));
+                var model = type.GetInterfaces().Single().GetGenericArguments()[0];
+                try
+                {
+                    GetType().GetMethod(nameof(Page), BindingFlags.NonPublic | BindingFlags.Instance).MakeGenericMethod(model).Invoke(this, new[] { provider });
+                }
+                catch (TargetInvocationException ex)
+                {
+                    throw new Exception(type.Name + ": " + ex.InnerException.Message, ex.InnerException);
+                }
+            }
+        }
+    }
+}

@@ -25,12 +25,6 @@ namespace Tests
         public readonly int Port;
         public readonly StandInServer Server;
 
-        static ServerFixture()
-        {
-            // Every ClientManagerService keeps a pool thread busy with its message queue.
-            ThreadPool.SetMinThreads(100, 100);
-        }
-
         public ServerFixture()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

@@ -99,8 +99,8 @@ namespace Tests
             Assert.Equal(0, list[0].ID);
             Assert.Equal(1460, list[1460].ID);
             Assert.Null(list[3000]);
-            for (int i = 0; i < 100 && list.IsLoading; i++) Thread.Sleep(50);
-            Assert.True(starts >= 2 && stops >= 1);
+            Assert.True(SpinWait.SpinUntil(() => stops >= 1, 10000));
+            Assert.True(starts >= 2);
 
             rows.Total = 3001;
             list.Refresh(3000);

@@ -1,4 +1,8 @@
 using System.Threading;
+using Xunit;
+
+// The helpers' queues poll on pool threads; classes running at once starve them on a small machine.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace System.Runtime.CompilerServices
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace VisualApplicationFramework.Controls.Virtualization
@@ -249,7 +250,7 @@ namespace VisualApplicationFramework.Controls.Virtualization
                 {
                     // Each pending load raises the counter. populatePage lowers it, and IsLoading
                     // clears only when it falls back to zero.
-                    _loadingCount++;
+                    Interlocked.Increment(ref _loadingCount);
                     IsLoading = true;
                     var task = Task.Run(() =>
                     {
@@ -316,6 +317,8 @@ namespace VisualApplicationFramework.Controls.Virtualization
                     int currIndex = pageIndex * _pageSize;
                     Task.Run(() =>
                     {
+                        // Pages are indexed by tasks that can run at once, so they take turns.
+                        lock (_dictionary)
                         foreach (var row in page)
                         {
                             // A reloaded page overwrites its existing keys, and only new keys add
@@ -335,8 +338,7 @@ namespace VisualApplicationFramework.Controls.Virtualization
                         // _totalVirtual counts the rows indexed so far, not the provider's total.
                         // The indexer uses it to bound prefetching.
                         _totalVirtual = _dictionary.Count;
-                        _loadingCount--;
-                        if (_loadingCount <= 0)
+                        if (Interlocked.Decrement(ref _loadingCount) <= 0)
                         {
                             IsLoading = false;
                         }

@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Common.Model;
+using Common.Printers;
+using Common.Restaurant;
+using ESCPOS;
+using StandardHelper.Enum;
+using Xunit;
+
+namespace Tests
+{
+    public class PrintingTests
+    {
+        /// <summary>
+        /// A loopback listener standing for a network printer: the bytes of one connection.
+        /// </summary>
+        static (int Port, Task<byte[]> Received) Printer()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var received = Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var memory = new MemoryStream())
+                {
+                    client.GetStream().CopyTo(memory);
+                    listener.Stop();
+                    return memory.ToArray();
+                }
+            });
+            return (((IPEndPoint)listener.LocalEndpoint).Port, received);
+        }
+
+        static string Text(byte[] data) => Encoding.GetEncoding(28591).GetString(data);
+
+        static readonly KitchenTicket Ticket = new KitchenTicket
+        {
+            TableName = "Table 4", HallName = "Garden", Covers = 3, Operator = "Luca", Notice = "URGENT",
+            Lines =
+            {
+                new KitchenTicketLine { CourseNumber = 2, Quantity = 1, Description = "Tiramisu" },
+                new KitchenTicketLine { CourseNumber = 1, Quantity = 2, Description = "Carbonara", Note = "no pepper", Variations = new[] { "+ guanciale" } },
+            }
+        };
+
+        [Fact]
+        public void KitchenTicketGoesToANetworkPrinterOrAShare()
+        {
+            var (port, received) = Printer();
+            Assert.True(KitchenTicketPrinter.Send(new RestaurantPrinterModel { Address = "127.0.0.1", Port = port }, Ticket, out string error), error);
+            var data = received.Result;
+            Assert.Equal(KitchenTicketPrinter.Build(Ticket), data);
+            Assert.Equal(new byte[] { 0x1B, 0x40 }, data.Take(2));
+            Assert.Equal(new byte[] { 0x1D, 0x56, 0 }, data.Skip(data.Length - 3));
+            var text = Text(data);
+            Assert.True(text.IndexOf("Course 1") < text.IndexOf("Carbonara") && text.IndexOf("Carbonara") < text.IndexOf("Course 2"));
+            Assert.Contains("   + guanciale\n", text);
+            Assert.Contains("   Note: no pepper\n", text);
+            Assert.Contains("Covers: 3\n", text);
+
+            var share = Path.GetTempFileName();
+            Assert.True(KitchenTicketPrinter.Send(new RestaurantPrinterModel { ConnectionType = PrinterConnectionType.Share, PrinterPath = share }, Ticket, out error));
+            Assert.Equal(data, File.ReadAllBytes(share));
+        }
+
+        [Fact]
+        public void KitchenTicketErrorsAreReported()
+        {
+            Assert.False(KitchenTicketPrinter.Send(null, Ticket, out string error));
+            Assert.Equal("Printer address not valid", error);
+            Assert.False(KitchenTicketPrinter.Send(new RestaurantPrinterModel { ConnectionType = PrinterConnectionType.Share }, Ticket, out error));
+            Assert.Equal("Printer path not valid", error);
+            var missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "printer");
+            Assert.False(KitchenTicketPrinter.Send(new RestaurantPrinterModel { ConnectionType = PrinterConnectionType.Share, PrinterPath = missing }, Ticket, out error));
+            Assert.Equal($"Printer share {missing} not reachable", error);
+            var (port, received) = Printer();
+            received.ContinueWith(t => { });
+            new TcpClient("127.0.0.1", port).Close();
+            Assert.False(KitchenTicketPrinter.Send("127.0.0.1", port, Ticket, out error));
+            Assert.False(string.IsNullOrEmpty(error));
+        }
+
+        [Fact]
+        public void PrinterSendsItsBufferedDocument()
+        {
+            var (port, received) = Printer();
+            var printer = new Printer("127.0.0.1", port);
+            printer.InitPrinter();
+            printer.WriteLine("Totale 12,50");
+            printer.WriteLine("");
+            printer.PrintBarCode(BarCodeType.EAN13, "4006381333931");
+            printer.CloseAndCut(true);
+            printer.Print();
+            var data = received.Result;
+            Assert.Equal(new byte[] { 0x1B, 0x40, 0x1B, 0x4D, 0, 0x1D, 0x21, 0, 0x1B, 0x61, 0 }, data.Take(11));
+            Assert.Contains("Totale 12,50\n\x1Dh\xA2\x1Dw\x03\x1DkC\r4006381333931\n\n\n\n\n\x1DV\0", Text(data));
+
+            var file = Path.GetTempFileName();
+            var toFile = new Printer(file);
+            toFile.WriteLine("copy");
+            toFile.Print();
+            toFile.Print();
+            Assert.Equal("", File.ReadAllText(file));
+        }
+    }
+}

@@ -5,6 +5,9 @@ namespace Common.Enum
         InvoiceBuy,
         WarehouseMovement,
         InternalCashMovement,
-        CashTransaction
+        CashTransaction,
+        PackingSlipBuy,
+        InvoiceSell,
+        PackingSlipSell
     }
 }

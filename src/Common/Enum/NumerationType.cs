@@ -6,6 +6,8 @@ namespace Common.Enum
         WarehouseMovement,
         InternalCashMovement,
         CashTransaction,
-        SellPromo
+        SellPromo,
+        ItemList,
+        Order
     }
 }

@@ -5,5 +5,8 @@ namespace Common.Model
     [Serializable]
     public class BarcodeImportModel : Models
     {
+        public string Code { get; set; }
+
+        public string Barcode { get; set; }
     }
 }

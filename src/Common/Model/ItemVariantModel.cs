@@ -5,5 +5,8 @@ namespace Common.Model
     [Serializable]
     public class ItemVariantModel : Models
     {
+        public long ItemID { get; set; }
+
+        public double Stock { get; set; }
     }
 }

@@ -1,10 +1,15 @@
 using System;
+using Common.Enum;
 
 namespace Common.Model
 {
     [Serializable]
     public class NumerationsModel : Models
     {
+        public NumerationType Type { get; set; }
+
+        public bool Default { get; set; }
+
         public string Prefix { get; set; }
 
         public long CurrentNumber { get; set; }

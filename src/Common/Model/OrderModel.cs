@@ -5,5 +5,10 @@ namespace Common.Model
     [Serializable]
     public class OrderModel : Models
     {
+        public long SupplierID { get; set; }
+
+        public long WarehouseID { get; set; }
+
+        public DocumentLinesModel[] Lines { get; set; }
     }
 }

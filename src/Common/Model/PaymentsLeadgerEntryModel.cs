@@ -5,5 +5,6 @@ namespace Common.Model
     [Serializable]
     public class PaymentsLeadgerEntryModel : Models
     {
+        public double Amount { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace Common.Model
     [Serializable]
     public class PaymentsModel : Models
     {
+        public double Amount { get; set; }
+
+        public bool Confirmed { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace Common.Model
     [Serializable]
     public class PointFidelityLeadgerEntryModel : Models
     {
+        public double Points { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace Common.Model
     [Serializable]
     public class RatesModel : Models
     {
+        public double Amount { get; set; }
+
+        public DateTime? PaidOn { get; set; }
     }
 }

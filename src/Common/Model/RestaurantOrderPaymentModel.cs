@@ -5,5 +5,8 @@ namespace Common.Model
     [Serializable]
     public class RestaurantOrderPaymentModel : Models
     {
+        public long OrderID { get; set; }
+
+        public double Amount { get; set; }
     }
 }

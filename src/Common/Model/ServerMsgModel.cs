@@ -5,5 +5,6 @@ namespace Common.Model
     [Serializable]
     public class ServerMsgModel : Models
     {
+        public string Message { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace Common.Model
     [Serializable]
     public class ServerSlaveModel : Models
     {
+        public long[] EntityIDs { get; set; }
     }
 }

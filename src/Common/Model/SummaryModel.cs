@@ -5,5 +5,8 @@ namespace Common.Model
     [Serializable]
     public class SummaryModel : Models
     {
+        public int Count { get; set; }
+
+        public double Total { get; set; }
     }
 }

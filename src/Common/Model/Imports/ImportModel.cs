@@ -5,5 +5,6 @@ namespace Common.Model.Imports
     [Serializable]
     public class ImportModel : Models
     {
+        public string DocumentNo { get; set; }
     }
 }

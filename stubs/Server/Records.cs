@@ -150,9 +150,17 @@ namespace Server
                 ?? throw new NotSupportedException($"The server stand-in does not know the records of {request.Name}");
         }
 
+        /// <summary>
+        /// Page CurrentPage (from 0) of ItemsPerPage rows, all rows when it is 0.
+        /// </summary>
+        private static IEnumerable<T> paged<T>(IEnumerable<T> rows, PagedFilter filter)
+        {
+            return filter?.ItemsPerPage > 0 ? rows.Skip(filter.CurrentPage * filter.ItemsPerPage).Take(filter.ItemsPerPage) : rows;
+        }
+
         private static Array page(List<Models> list, PagedFilter filter, Type model)
         {
-            var rows = filter.ItemsPerPage > 0 ? list.Skip(filter.CurrentPage * filter.ItemsPerPage).Take(filter.ItemsPerPage).ToList() : list;
+            var rows = paged(list, filter).ToList();
             var array = Array.CreateInstance(model, rows.Count);
             for (int i = 0; i < rows.Count; i++)
                 array.SetValue(rows[i], i);

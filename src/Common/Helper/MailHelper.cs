@@ -41,13 +41,13 @@ namespace Common.Helper
 		/// </summary>
 		public static void Init()
 		{
+			// No UseDefaultCredentials = true: the credentials set next replace the default ones
+			// anyway, and Mono's SmtpClient throws NotImplementedException on it.
 			_smtp = new SmtpClient(ServerSMTP, ServerPortSMTP);
-			_smtp.UseDefaultCredentials = true;
 			_smtp.Credentials = new NetworkCredential(Mail, Password);
 			_smtp.EnableSsl = true;
 
 			_smtpLog = new SmtpClient(ServerSMTP, ServerPortSMTP);
-			_smtpLog.UseDefaultCredentials = true;
 			_smtpLog.Credentials = new NetworkCredential(Mail, Password);
 			_smtpLog.EnableSsl = true;
 

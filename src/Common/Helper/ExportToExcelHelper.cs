@@ -231,8 +231,9 @@ namespace Common.Helper
                             continue; ;
                         }
                         MessageDictonaryManager dictionary = MessageDictonaryManager.Instance();
-                        // Enum cells hold the dictionary name for the value, not its number.
-                        var value = dictionary.GetNameFromEnumValue("GetValue", property.GetValue(model)?.ToString() ?? "");
+                        // Enum cells hold the dictionary name for the value, not its number, looked
+                        // up under the enum type's name as BindConvEnumToText does.
+                        var value = dictionary.GetNameFromEnumValue(property.PropertyType.Name, property.GetValue(model)?.ToString() ?? "");
                         writeCell(row, value, countCell, null);
                         countCell++;
                     }

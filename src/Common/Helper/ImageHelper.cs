@@ -312,6 +312,9 @@ namespace Common.Helper
 
                 using (System.Drawing.Bitmap bmpImage = new System.Drawing.Bitmap(ToBitmap(newImg)))
                 {
+                    // A raised factor holds for this pass only; kept, a factor above 1 would enlarge
+                    // the image again on every later pass.
+                    double passFactor = scaleFactor;
                     int previousWidth = (int)(bmpImage.Width * scaleFactor);
                     int previousHeight = (int)(bmpImage.Height * scaleFactor);
 
@@ -321,16 +324,16 @@ namespace Common.Helper
                     {
                         if (previousWidth > previousHeight)
                         {
-                            scaleFactor = 100.0 / bmpImage.Height;
+                            passFactor = 100.0 / bmpImage.Height;
                         }
                         else
                         {
-                            scaleFactor = 100.0 / bmpImage.Width;
+                            passFactor = 100.0 / bmpImage.Width;
                         }
                     }
 
                     // This GetThumbnailImage result is never disposed.
-                    timg = bmpImage.GetThumbnailImage((int)(bmpImage.Width * scaleFactor), (int)(bmpImage.Height * scaleFactor), () => false, System.IntPtr.Zero);
+                    timg = bmpImage.GetThumbnailImage((int)(bmpImage.Width * passFactor), (int)(bmpImage.Height * passFactor), () => false, System.IntPtr.Zero);
                     newImg = ToByteArray(timg);
                 }
             } while (newImg.Length > maxBytes && counter < 20);

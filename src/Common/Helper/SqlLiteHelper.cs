@@ -86,15 +86,19 @@ namespace Common.Helper
 
         public int ExecuteNonQuery(string sql)
         {
-            SQLiteConnection cnn = new SQLiteConnection(_dbConnection);
-            cnn.Open();
-            SQLiteCommand mycommand = new SQLiteCommand(cnn);
-            mycommand.CommandText = sql;
-            int rowsUpdated = mycommand.ExecuteNonQuery();
+            // The usings close the connection when a statement fails too, so a failed
+            // "BEGIN TRANSACTION; ..." does not keep the file locked against later writes.
+            using (SQLiteConnection cnn = new SQLiteConnection(_dbConnection))
+            using (SQLiteCommand mycommand = new SQLiteCommand(cnn))
+            {
+                cnn.Open();
+                mycommand.CommandText = sql;
+                int rowsUpdated = mycommand.ExecuteNonQuery();
 
-            cnn.Close();
+                cnn.Close();
 
-            return rowsUpdated;
+                return rowsUpdated;
+            }
         }
 
         public string ExecuteScalar(string sql)

@@ -86,12 +86,10 @@ namespace Tests
         };
 
         /// <summary>
-        /// The columns offered for a type, their headers from MessageDictionary.ini, which the application keeps beside itself.
+        /// The columns offered for a type, their headers from MessageDictionary.ini in the application folder.
         /// </summary>
         static List<KeyString> Columns(Type type, int? includeParams = null, params string[] keep)
         {
-            // the test host's base folder is the SDK's: point the application folder at the tests' one
-            typeof(FolderHelper).GetProperty(nameof(FolderHelper.Path)).SetValue(FolderHelper.Current, Path.GetDirectoryName(typeof(FileHelperTests).Assembly.Location));
             var columns = new List<KeyString>();
             ExportToExcelHelper.ListDescriptorTrue(columns, type, 2, includeParams);
             return columns.Where(c => keep.Length == 0 || keep.Contains(c.Key)).ToList();

@@ -21,6 +21,16 @@ using Xunit;
 
 namespace Tests
 {
+    static class AppFolder
+    {
+        /// <summary>
+        /// The test host's base folder is the SDK's: the application folder, where Logger keeps its file and
+        /// MessageDictonaryManager reads MessageDictionary.ini, is the tests' folder instead.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Init() => typeof(FolderHelper).GetProperty(nameof(FolderHelper.Path)).SetValue(FolderHelper.Current, Path.GetDirectoryName(typeof(AppFolder).Assembly.Location));
+    }
+
     /// <summary>
     /// Local servers for the tests: Debian programs started on 127.0.0.1 and a free port, ended by their process id.
     /// </summary>
@@ -197,7 +207,6 @@ namespace Tests
         [Fact]
         public void LoggerMailsAnErrorOnceADayAndALongOneAsAttachment()
         {
-            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + LocalServer.TempDir());
             Logger.SetLogLevel(LoggerLevel.Debug, sendMail: true);
             try
             {
@@ -210,7 +219,6 @@ namespace Tests
             finally
             {
                 Logger.SetLogLevel(LoggerLevel.Debug, sendMail: false);
-                Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", null);
             }
 
             var subject = "Error " + AppDomain.CurrentDomain.FriendlyName;
@@ -218,7 +226,7 @@ namespace Tests
             Assert.True(LocalServer.WaitFor(() => _smtp.Count(subject) >= 2));
             var mails = File.ReadAllLines(_smtp.Output).Select(l => l.FromJson<SmtpFixture.Received>()).Where(m => m.Subject == subject).ToList();
             Assert.Contains(">Message: drawer jammed", mails[0].Body);
-            Assert.DoesNotContain("paper low", string.Join("", mails.Select(m => m.Body)));
+            Assert.DoesNotContain(mails, m => m.Body.Contains("jammed again") || m.Body.Contains("paper low"));
             Assert.Equal("See attachment", mails[1].Body.Trim());
             Assert.Equal("Error.txt", mails[1].Attachments[0].Name);
             Assert.Contains(">Message: scale xxx", Text(mails[1].Attachments[0]));

@@ -90,7 +90,7 @@ namespace Till
             context.Response.Close();
         }
 
-        public static string Checksum(string text)
+        private static string Checksum(string text)
         {
             using (var md5 = MD5.Create())
                 return string.Concat(md5.ComputeHash(Encoding.ASCII.GetBytes(text + "cyneren")).Select(b => b.ToString("x2")));

@@ -27,10 +27,7 @@ namespace Tests
 
         public ServerFixture()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            Port = LocalServer.FreePort();
             Server = new StandInServer(Port, new Dictionary<string, string> { { User, Password } });
             Server.Start();
         }

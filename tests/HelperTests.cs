@@ -14,13 +14,6 @@ namespace Tests
 {
     public class HelperTests
     {
-        static string TempDir()
-        {
-            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         [Fact]
         public void EanCheckDigitsAndFontString()
         {
@@ -65,7 +58,7 @@ namespace Tests
         [Fact]
         public void IniKeyAndMissingKey()
         {
-            var file = Path.Combine(TempDir(), "a.ini");
+            var file = Path.Combine(LocalServer.TempDir(), "a.ini");
             File.WriteAllText(file, "[main]\n; note\n  Server= 127.0.0.1 \nPort=8080\n");
             Assert.Equal("127.0.0.1", IniHelper.GetIniKey(file, "server"));
             Assert.Throws<Exception>(() => IniHelper.GetIniKey(file, "user"));
@@ -117,7 +110,7 @@ namespace Tests
         [Fact]
         public void ProcessRunsScriptAndKillsOnePastItsTimeout()
         {
-            var dir = TempDir();
+            var dir = LocalServer.TempDir();
             var ok = Path.Combine(dir, "ok.sh");
             File.WriteAllText(ok, "#!/bin/sh\necho done > out.txt\n");
             var slow = Path.Combine(dir, "slow.sh");
@@ -147,12 +140,13 @@ namespace Tests
             Assert.True(db.ColumnExists("items", "DESCR"));
             Assert.False(db.ColumnExists("items", "price"));
             Assert.Throws<Exception>(() => db.GetDataTable("select * from nothing"));
+            File.Delete(file);
         }
 
         [Fact]
         public void LoggerWritesErrorToLocalEventLog()
         {
-            var dir = TempDir();
+            var dir = LocalServer.TempDir();
             Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + dir);
             try
             {

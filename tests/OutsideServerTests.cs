@@ -21,16 +21,6 @@ using Xunit;
 
 namespace Tests
 {
-    static class AppFolder
-    {
-        /// <summary>
-        /// The test host's base folder is the SDK's: the application folder, where Logger keeps its file and
-        /// MessageDictonaryManager reads MessageDictionary.ini, is the tests' folder instead.
-        /// </summary>
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Init() => typeof(FolderHelper).GetProperty(nameof(FolderHelper.Path)).SetValue(FolderHelper.Current, Path.GetDirectoryName(typeof(AppFolder).Assembly.Location));
-    }
-
     /// <summary>
     /// Local servers for the tests: Debian programs started on 127.0.0.1 and a free port, ended by their process id.
     /// </summary>

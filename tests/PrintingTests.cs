@@ -78,10 +78,7 @@ namespace Tests
             var missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "printer");
             Assert.False(KitchenTicketPrinter.Send(new RestaurantPrinterModel { ConnectionType = PrinterConnectionType.Share, PrinterPath = missing }, Ticket, out error));
             Assert.Equal($"Printer share {missing} not reachable", error);
-            var (port, received) = Printer();
-            received.ContinueWith(t => { });
-            new TcpClient("127.0.0.1", port).Close();
-            Assert.False(KitchenTicketPrinter.Send("127.0.0.1", port, Ticket, out error));
+            Assert.False(KitchenTicketPrinter.Send("127.0.0.1", LocalServer.FreePort(), Ticket, out error));
             Assert.False(string.IsNullOrEmpty(error));
         }
 

@@ -15,9 +15,15 @@ namespace Tests
     static class Setup
     {
         /// <summary>
-        /// Every QueueManager and every ClientManagerService keeps a pool thread busy, and test classes run at once.
+        /// Every QueueManager and every ClientManagerService keeps a pool thread busy. The test host's base
+        /// folder is the SDK's: the application folder, where Logger keeps its file and MessageDictonaryManager
+        /// reads MessageDictionary.ini, is the tests' folder instead.
         /// </summary>
         [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Init() => ThreadPool.SetMinThreads(100, 100);
+        internal static void Init()
+        {
+            ThreadPool.SetMinThreads(100, 100);
+            typeof(Common.Helper.FolderHelper).GetProperty("Path").SetValue(Common.Helper.FolderHelper.Current, System.IO.Path.GetDirectoryName(typeof(Setup).Assembly.Location));
+        }
     }
 }

@@ -205,6 +205,7 @@ namespace Tests
                 Logger.Warning(ThrownElsewhere("paper low"));
                 var longMessage = "scale " + new string('x', 410000);
                 Logger.Error(ThrownElsewhere(longMessage));
+                Logger.Error("till 3 offline");
             }
             finally
             {
@@ -213,13 +214,14 @@ namespace Tests
 
             var subject = "Error " + AppDomain.CurrentDomain.FriendlyName;
             // a repeat or a warning mailed by mistake would come second
-            Assert.True(LocalServer.WaitFor(() => _smtp.Count(subject) >= 2));
+            Assert.True(LocalServer.WaitFor(() => _smtp.Count(subject) >= 3));
             var mails = File.ReadAllLines(_smtp.Output).Select(l => l.FromJson<SmtpFixture.Received>()).Where(m => m.Subject == subject).ToList();
             Assert.Contains(">Message: drawer jammed", mails[0].Body);
             Assert.DoesNotContain(mails, m => m.Body.Contains("jammed again") || m.Body.Contains("paper low"));
             Assert.Equal("See attachment", mails[1].Body.Trim());
             Assert.Equal("Error.txt", mails[1].Attachments[0].Name);
             Assert.Contains(">Message: scale xxx", Text(mails[1].Attachments[0]));
+            Assert.Contains(">Message: till 3 offline", mails[2].Body);
         }
     }
 

@@ -393,9 +393,9 @@ namespace Common.Helper
 			{
 				if (_sendMail)
 				{
-					// Repeats are keyed on the stack trace's hash, so the same failure from the
-					// same place mails at most once per day.
-					int hashCode = ex.StackTrace.GetHashCode();
+					// Repeats are keyed on the stack trace's hash (an error without exception on
+					// its text), so the same failure from the same place mails at most once per day.
+					int hashCode = (ex?.StackTrace ?? logMessage).GetHashCode();
 					DateTime lastMail;
 					if (_errorHashTable.TryGetValue(hashCode, out lastMail))
 					{

@@ -45,7 +45,7 @@ namespace Tests
             speaker.Start();
             Assert.True(watcher.Got(MsgSubType.ServerFunctionInServer, fromSpeaker));
             speaker.Say(MsgSubType.ServerFunctionError);
-            Assert.True(watcher.Got(MsgSubType.ServerFunctionError, m => fromSpeaker(m) && m.TryGetModel(out Models model) && model.ID == 7));
+            Assert.True(watcher.Got(MsgSubType.ServerFunctionError, m => fromSpeaker(m) && m.TryGetModel(out Models model) && model.ID == 7 && !m.TryGetModels(out CustomerModel[] none)));
             Assert.False(speaker.Got(MsgSubType.ServerFunctionError, m => true));
             speaker.Dispose();
             Assert.True(watcher.Got(MsgSubType.ServerFunctionStop, fromSpeaker));
@@ -76,6 +76,9 @@ namespace Tests
 
             var none = PluHelper.ParseBarcode("2400420015008", balances);
             Assert.False(none.IsPlu || none.IsBag);
+
+            var onBag = PluHelper.ParseBarcodeOnBag("2412340012505", new BalanceModel { Mask = "BBBBBBBBBBBBC", MaskOnBag = "GGUUUUPPPPPPC" });
+            Assert.Equal((true, 1234, 1250), (onBag.IsPlu, onBag.Plu, onBag.Price));
         }
 
         class Rows : IItemsProvider<CustomerModel>
@@ -99,6 +102,7 @@ namespace Tests
             Assert.Equal(0, list[0].ID);
             Assert.Equal(1460, list[1460].ID);
             Assert.Null(list[3000]);
+            Assert.Equal(-1, list.IndexOf(new CustomerModel()));
             Assert.True(SpinWait.SpinUntil(() => stops >= 1, 10000));
             Assert.True(starts >= 2);
 

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 using Common.Helper;
 using Microsoft.Win32;
 using Xunit;
@@ -52,6 +53,7 @@ namespace Tests
             var back = XmlSerialize.Deserialize<Row>(xml);
             Assert.Equal("A1", back.Code);
             Assert.Equal(3, back.Qty);
+            Assert.Equal("<Row><Code>A1</Code><Qty>3</Qty></Row>", XElement.Parse(xml).RemoveAllNamespaces().ToString(SaveOptions.DisableFormatting));
             Assert.Null(XmlSerialize.Serialize(null));
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
@@ -7,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Common.ElettronicPrice;
@@ -184,7 +186,7 @@ namespace Tests
 
         static Exception Thrown(string message)
         {
-            try { throw new InvalidOperationException(message); }
+            try { throw new InvalidOperationException(message, new TimeoutException("scale silent")); }
             catch (Exception e) { return e; }
         }
 
@@ -206,6 +208,12 @@ namespace Tests
                 var longMessage = "scale " + new string('x', 410000);
                 Logger.Error(ThrownElsewhere(longMessage));
                 Logger.Error("till 3 offline");
+                // a day after its last mail an error is mailed again, and its repeats wait another day
+                var sent = (ConcurrentDictionary<int, DateTime>)typeof(Logger).GetField("_errorHashTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                foreach (var hash in sent.Keys) sent[hash] = DateTime.Now.AddDays(-2);
+                Logger.Error(Thrown("drawer jammed next day"));
+                Logger.Error(Thrown("drawer jammed still"));
+                Logger.Error("till 4 offline");
             }
             finally
             {
@@ -214,14 +222,17 @@ namespace Tests
 
             var subject = "Error " + AppDomain.CurrentDomain.FriendlyName;
             // a repeat or a warning mailed by mistake would come second
-            Assert.True(LocalServer.WaitFor(() => _smtp.Count(subject) >= 3));
+            Assert.True(LocalServer.WaitFor(() => _smtp.Count(subject) >= 5));
             var mails = File.ReadAllLines(_smtp.Output).Select(l => l.FromJson<SmtpFixture.Received>()).Where(m => m.Subject == subject).ToList();
             Assert.Contains(">Message: drawer jammed", mails[0].Body);
+            Assert.Contains("Inner exception type: 'TimeoutException'", mails[0].Body);
             Assert.DoesNotContain(mails, m => m.Body.Contains("jammed again") || m.Body.Contains("paper low"));
             Assert.Equal("See attachment", mails[1].Body.Trim());
             Assert.Equal("Error.txt", mails[1].Attachments[0].Name);
             Assert.Contains(">Message: scale xxx", Text(mails[1].Attachments[0]));
             Assert.Contains(">Message: till 3 offline", mails[2].Body);
+            Assert.Contains(">Message: drawer jammed next day", mails[3].Body);
+            Assert.Contains(">Message: till 4 offline", mails[4].Body);
         }
     }
 

@@ -40,11 +40,11 @@ namespace Tests
 
         static readonly KitchenTicket Ticket = new KitchenTicket
         {
-            TableName = "Table 4", HallName = "Garden", Covers = 3, Operator = "Luca", Notice = "URGENT",
+            TableName = "Tavolo 4", HallName = "Giardino", Covers = 3, Operator = "Luca", Notice = "URGENTE",
             Lines =
             {
                 new KitchenTicketLine { CourseNumber = 2, Quantity = 1, Description = "Tiramisu" },
-                new KitchenTicketLine { CourseNumber = 1, Quantity = 2, Description = "Carbonara", Note = "no pepper", Variations = new[] { "+ guanciale" } },
+                new KitchenTicketLine { CourseNumber = 1, Quantity = 2, Description = "Carbonara", Note = "senza pepe", Variations = new[] { "+ guanciale" } },
             }
         };
 
@@ -57,11 +57,11 @@ namespace Tests
             Assert.Equal(KitchenTicketPrinter.Build(Ticket), data);
             Assert.Equal(new byte[] { 0x1B, 0x40 }, data.Take(2));
             Assert.Equal(new byte[] { 0x1D, 0x56, 0 }, data.Skip(data.Length - 3));
-            var text = Text(data);
-            Assert.True(text.IndexOf("Course 1") < text.IndexOf("Carbonara") && text.IndexOf("Carbonara") < text.IndexOf("Course 2"));
-            Assert.Contains("   + guanciale\n", text);
-            Assert.Contains("   Note: no pepper\n", text);
-            Assert.Contains("Covers: 3\n", text);
+            // table, hall, covers and operator head the lines, which are grouped by course
+            var at = new[] { "URGENTE\n", "Tavolo 4\n", "Giardino\n", "Coperti: 3\n", "Luca\n", "Portata 1\n", "2  Carbonara\n", "   + guanciale\n", "   Nota: senza pepe\n", "Portata 2\n", "1  Tiramisu\n" }
+                .Select(part => Text(data).IndexOf(part)).ToArray();
+            Assert.DoesNotContain(-1, at);
+            Assert.Equal(at.OrderBy(i => i), at);
 
             var share = Path.GetTempFileName();
             Assert.True(KitchenTicketPrinter.Send(new RestaurantPrinterModel { ConnectionType = PrinterConnectionType.Share, PrinterPath = share }, Ticket, out error));
@@ -72,14 +72,26 @@ namespace Tests
         public void KitchenTicketErrorsAreReported()
         {
             Assert.False(KitchenTicketPrinter.Send(null, Ticket, out string error));
-            Assert.Equal("Printer address not valid", error);
+            Assert.Equal("Indirizzo stampante non valido", error);
             Assert.False(KitchenTicketPrinter.Send(new RestaurantPrinterModel { ConnectionType = PrinterConnectionType.Share }, Ticket, out error));
-            Assert.Equal("Printer path not valid", error);
+            Assert.Equal("Percorso stampante non valido", error);
             var missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "printer");
             Assert.False(KitchenTicketPrinter.Send(new RestaurantPrinterModel { ConnectionType = PrinterConnectionType.Share, PrinterPath = missing }, Ticket, out error));
-            Assert.Equal($"Printer share {missing} not reachable", error);
+            Assert.Equal($"Condivisione stampante {missing} non raggiungibile", error);
             Assert.False(KitchenTicketPrinter.Send("127.0.0.1", LocalServer.FreePort(), Ticket, out error));
             Assert.False(string.IsNullOrEmpty(error));
+
+            // a printer that never takes the connection (its one-place queue is full) is given up after the wait
+            using (var busy = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+            using (var queued = new TcpClient())
+            {
+                busy.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+                busy.Listen(0);
+                var port = ((IPEndPoint)busy.LocalEndPoint).Port;
+                queued.Connect(IPAddress.Loopback, port);
+                Assert.False(KitchenTicketPrinter.Send("127.0.0.1", port, Ticket, out error));
+                Assert.Equal($"Stampante 127.0.0.1:{port} non raggiungibile", error);
+            }
         }
 
         [Fact]

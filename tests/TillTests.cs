@@ -89,6 +89,11 @@ namespace Tests
             // a full sync drops what it did not send again
             Assert.True(PosRevHelper.SendQuery(PosRevHelper.DeleteItems(date), _till.Url));
             Assert.Equal("000042", _till.Sql("select group_concat(prcodpro) from pro_dott"));
+
+            foreach (var item in new[] { "000042", "000043" })
+                Assert.True(PosRevHelper.SendQuery(PosRevHelper.BuildSellPromo(item, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), "P" + item, "3.46", "10", 2, 1, date), _till.Url));
+            Assert.True(PosRevHelper.SendQuery(PosRevHelper.DeletePromoByItem("000042"), _till.Url));
+            Assert.Equal("000043", _till.Sql("select group_concat(pzcodpro) from pre__zzi"));
         }
 
         [Fact]

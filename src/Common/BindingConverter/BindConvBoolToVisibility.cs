@@ -21,9 +21,9 @@ namespace Common.BindingConverter
             if (value is bool)
             {
                 bool boolValue = (bool)value;
-                // When trueIsVisible is set, the value is inverted before the check, so only the
+                // When trueIsVisible is not set, the value is inverted before the check, so only the
                 // resulting true gives Visible.
-                if (this._trueIsVisibible) boolValue = !boolValue;
+                if (!this._trueIsVisibible) boolValue = !boolValue;
                 if (boolValue) return Visibility.Visible;
             }
 

@@ -35,9 +35,8 @@ namespace Common.BindingConverter
                 double dValue;
                 if (double.TryParse((string)value, out dValue))
                 {
-                    // ConvertBack returns the parsed number as formatted text, not as a double.
                     // Unparsable text gives null.
-                    return dValue.ToString(_doubleFormat[0]);
+                    return dValue;
                 }
             }
 

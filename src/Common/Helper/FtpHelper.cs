@@ -13,7 +13,7 @@ namespace Common.Helper
     {
         private static string AdjHost(this string host)
         {
-            if (!host.ToLower().StartsWith("ftp"))
+            if (!host.ToLower().StartsWith("ftp://"))
             {
                 host = "ftp://" + host;
             }

@@ -332,7 +332,7 @@ namespace Common.Helper
 				{
 					foreach (DbEntityValidationResult result in exDbEntityValidationException2.EntityValidationErrors)
 					{
-						sb.AppendLine("*" + stars + "*** Inner exception type: '" + ex.GetType().Name + "' - Begin ***");
+						sb.AppendLine("*" + stars + "*** Inner exception type: '" + innerException.GetType().Name + "' - Begin ***");
 						sb.AppendLine();
 
 						foreach (DbValidationError error in result.ValidationErrors)
@@ -342,18 +342,18 @@ namespace Common.Helper
 						}
 
 						sb.AppendLine();
-						sb.AppendLine("***" + stars + " Inner exception type: '" + ex.GetType().Name + "' - End *****");
+						sb.AppendLine("***" + stars + " Inner exception type: '" + innerException.GetType().Name + "' - End *****");
 						sb.AppendLine();
 					}
 				}
 				else
 				{
-					sb.AppendLine("*" + stars + "*** Inner exception type: '" + ex.GetType().Name + "' - Begin ***");
+					sb.AppendLine("*" + stars + "*** Inner exception type: '" + innerException.GetType().Name + "' - Begin ***");
 					sb.AppendLine();
 					sb.AppendLine(spaces + ">Message: " + innerException.Message);
 					sb.AppendLine(spaces + ">Trace:   " + innerException.StackTrace);
 					sb.AppendLine();
-					sb.AppendLine("***" + stars + " Inner exception type: '" + ex.GetType().Name + "' - End *****");
+					sb.AppendLine("***" + stars + " Inner exception type: '" + innerException.GetType().Name + "' - End *****");
 					sb.AppendLine();
 				}
 
@@ -399,14 +399,10 @@ namespace Common.Helper
 					DateTime lastMail;
 					if (_errorHashTable.TryGetValue(hashCode, out lastMail))
 					{
-						// A known hash within 24 hours returns before mailing. The stored time is
-						// set only when the hash is first added and is never refreshed.
+						// A known hash within 24 hours of its last mail returns before mailing.
 						if (DateTime.Now - lastMail < new TimeSpan(1, 0, 0, 0)) return;
 					}
-					else
-					{
-						_errorHashTable.TryAdd(hashCode, DateTime.Now);
-					}
+					_errorHashTable[hashCode] = DateTime.Now;
 
 					// Bodies under 409600 characters go inline, and longer ones go as a text
 					// attachment.

@@ -192,7 +192,7 @@ namespace Common.Helper
         /// <returns>System.String.</returns>
         public static string DeletePromoByItem(string CodProdotto)
         {
-            var r = "DELETE FROM pre__zzi WHERE pzcodpro <> \"" + EscapeSqlLiteral(CodProdotto) + "\";";
+            var r = "DELETE FROM pre__zzi WHERE pzcodpro = \"" + EscapeSqlLiteral(CodProdotto) + "\";";
             return r;
         }
 

@@ -18,13 +18,15 @@ namespace Common.Helper
         }
 
         /// <summary>
-        /// Rebuilds only element names, without namespaces. Attributes and text are not copied, and
-        /// an element without child elements becomes null.
+        /// Rebuilds only element names, without namespaces. Attributes are not copied; an element
+        /// without child elements keeps its text.
         /// </summary>
         public static XElement RemoveAllNamespaces(this XElement source)
         {
-            return source == null || !source.HasElements
+            return source == null
                       ? null
+                      : !source.HasElements
+                      ? new XElement(source.Name.LocalName, source.Value)
                       : new XElement(source.Name.LocalName,
                                      source.Elements().Select(el => RemoveAllNamespaces(el))
                                );

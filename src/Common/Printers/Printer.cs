@@ -448,9 +448,8 @@ namespace Common.Printers
             if (internalCopy)
             {
                 LineFeed();
-                // Justification here is still whatever the last row set, because WriteLine does
-                // not read the "@" markers.
-                WriteLine("@--- COPIA CASSIERE ---@");
+                SelectJustification(Justification.Center);
+                WriteLine("--- COPIA CASSIERE ---");
             }
 
             CloseAndCut();

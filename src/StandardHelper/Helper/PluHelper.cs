@@ -144,9 +144,7 @@ namespace StandardHelper.Helper
                 var pattern = $"^{balance.MaskOnBag.ToUpper().Replace("B", "[0-9]").Replace("G", "[0-9]").Replace("U", "[0-9]").Replace("P", "[0-9]").Replace("K", "[0-9]").Replace("C", "[0-9]")}$";
                 var regGs191 = new Regex(pattern); //20133100098512345800030015310987
 
-                // The plain Mask must contain a group letter here even though the fields are read
-                // from MaskOnBag.
-                if (regGs191.Match(code).Success && balance.Mask.Contains("G"))
+                if (regGs191.Match(code).Success && balance.MaskOnBag.Contains("G"))
                 {
                     if (tryGetSubCode(code, balance.MaskOnBag, 'G', out balanceGroup))
                     {

@@ -32,9 +32,7 @@ namespace Common.Helper.Extention
                 model = models.Where(m => m is T).Cast<T>().ToArray();
             }
 
-            // ToArray never returns null, so this is always true. Check Length to see whether any
-            // models matched.
-            return model != null;
+            return model.Length > 0;
         }
 
     }

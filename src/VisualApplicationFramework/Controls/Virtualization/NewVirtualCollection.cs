@@ -491,11 +491,10 @@ namespace VisualApplicationFramework.Controls.Virtualization
         {
             try
             {
-                // The key is the absolute index. When no row matches, FirstOrDefault yields 0, the
-                // same value as the first row.
+                // The key is the absolute index; -1 when no row matches.
                 return _dictionary?.Where(v => v.Value.Equals(item))
                         .Select(s => s.Key)
-                        .FirstOrDefault() ?? 0;
+                        .DefaultIfEmpty(-1).First() ?? -1;
             }
             catch (Exception ex)
             {

@@ -58,12 +58,13 @@ namespace Tests
             Assert.Equal(new byte[] { 0x1B, 0x40 }, data.Take(2));
             Assert.Equal(new byte[] { 0x1D, 0x56, 0 }, data.Skip(data.Length - 3));
             // table, hall, covers and operator head the lines, which are grouped by course
+            var text = Text(data);
             var at = new[] { "URGENTE\n", "Tavolo 4\n", "Giardino\n", "Coperti: 3\n", "Luca\n", "Portata 1\n", "2  Carbonara\n", "   + guanciale\n", "   Nota: senza pepe\n", "Portata 2\n", "1  Tiramisu\n" }
-                .Select(part => Text(data).IndexOf(part)).ToArray();
+                .Select(part => text.IndexOf(part)).ToArray();
             Assert.DoesNotContain(-1, at);
             Assert.Equal(at.OrderBy(i => i), at);
 
-            var share = Path.GetTempFileName();
+            var share = Path.Combine(LocalServer.TempDir(), "kitchen.prn");
             Assert.True(KitchenTicketPrinter.Send(new RestaurantPrinterModel { ConnectionType = PrinterConnectionType.Share, PrinterPath = share }, Ticket, out error));
             Assert.Equal(data, File.ReadAllBytes(share));
         }
@@ -75,7 +76,7 @@ namespace Tests
             Assert.Equal("Indirizzo stampante non valido", error);
             Assert.False(KitchenTicketPrinter.Send(new RestaurantPrinterModel { ConnectionType = PrinterConnectionType.Share }, Ticket, out error));
             Assert.Equal("Percorso stampante non valido", error);
-            var missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "printer");
+            var missing = Path.Combine(LocalServer.TempDir(), "missing", "printer");
             Assert.False(KitchenTicketPrinter.Send(new RestaurantPrinterModel { ConnectionType = PrinterConnectionType.Share, PrinterPath = missing }, Ticket, out error));
             Assert.Equal($"Condivisione stampante {missing} non raggiungibile", error);
             Assert.False(KitchenTicketPrinter.Send("127.0.0.1", LocalServer.FreePort(), Ticket, out error));
@@ -109,7 +110,7 @@ namespace Tests
             Assert.Equal(new byte[] { 0x1B, 0x40, 0x1B, 0x4D, 0, 0x1D, 0x21, 0, 0x1B, 0x61, 0 }, data.Take(11));
             Assert.Contains("Totale 12,50\n\x1Dh\xA2\x1Dw\x03\x1DkC\r4006381333931\n\n\n\n\n\x1DV\0", Text(data));
 
-            var file = Path.GetTempFileName();
+            var file = Path.Combine(LocalServer.TempDir(), "receipt.prn");
             var toFile = new Printer(file);
             toFile.WriteLine("copy");
             toFile.Print();

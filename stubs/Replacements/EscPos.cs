@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
+using ESCPOS.Utils;
 
 namespace ESCPOS
 {
@@ -94,8 +95,6 @@ namespace ESCPOS
                 File.WriteAllBytes(printerAddress, data);
             }
         }
-
-        private static byte[] Add(this byte[] data, params object[] items) => Utils.Utils.Add(data, items);
     }
 }
 

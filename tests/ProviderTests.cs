@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using Client.ObjectProviders;
 using Common.Model;
+using Common.Model.View;
 using VisualApplicationFramework.Controls.Virtualization;
 using Xunit;
 
@@ -20,12 +21,15 @@ namespace Tests
         /// </summary>
         void Page<T>(IItemsProvider<T> provider) where T : Models, new()
         {
-            for (int i = 0; i < 3; i++) _fixture.Server.Save(new T());
-            var stored = typeof(T) == typeof(ServerConfigModel) ? 1 : 3;
+            // An item view is that of a stored item (of a supplier, for the supplier views).
+            var view = typeof(T) == typeof(ViewItemModel) || typeof(T) == typeof(ViewItemReferenceModel);
+            for (int i = 0; i < 3; i++) _fixture.Server.Save(view ? new ItemModel { SupplierID = 1 } : (Models)new T());
+            var ids = (view ? _fixture.Server.Records<ItemModel>().Where(i => typeof(T) == typeof(ViewItemModel) || i.SupplierID != null).Cast<Models>() : _fixture.Server.Records<T>()).Select(r => r.ID).ToList();
+            var stored = typeof(T) == typeof(ServerConfigModel) ? 1 : ids.Count;
             var list = new NewVirtualCollection<T>(provider, 2);
             list.RefreshAll();
             Assert.Equal(stored, list.Count);
-            Assert.Equal(_fixture.Server.Records<T>()[stored - 1].ID, list[stored - 1].ID);
+            Assert.Equal(ids[stored - 1], list[stored - 1].ID);
             Assert.Null(list[stored]);
         }
 

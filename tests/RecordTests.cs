@@ -162,6 +162,36 @@ namespace Tests
         }
 
         /// <summary>
+        /// Item views and lookups answer from the items, accounts and price groups stored through Service.
+        /// </summary>
+        [Fact]
+        public void ItemViewsAndLookupsFollowTheStoredRecords()
+        {
+            s.AddOrUpdate(new AccountingAccountsModel());
+            Assert.Equal(Ids(_fixture.Server.Records<AccountingAccountsModel>().ToArray()), Ids(s.GetMainAccountingAccount()));
+            s.AddOrUpdatePriceGroup(new PriceGroupsModel());
+            Assert.Equal(_fixture.Server.Records<PriceGroupsModel>()[0].ID, s.GetDefaultPriceGroup());
+
+            var before = s.GetViewItemsCount(Filter<ViewItemFilter>());
+            var supplied = s.GetViewItemReferencesCount(Filter<ViewItemReferenceFilter>());
+            var a = s.AddOrUpdateItem(new ItemModel { Code = "A1", Barcode = "8001", Description = "Pane", SupplierID = 7 }).ItemModel;
+            var b = s.AddOrUpdateItem(new ItemModel { Code = "B2", Barcode = "8002", Description = "Latte" }).ItemModel;
+            Assert.Equal(before + 2, s.GetViewItemsCount(Filter<ViewItemFilter>()));
+            Assert.Equal(b.ID, s.GetViewItems(Filter<ViewItemFilter>(before + 1, 1)).Single().ID);
+            Assert.Equal(b.ID, s.GetItem(Filter<ItemsFilter>(before + 1, 1)).ItemModel.ID);
+            Assert.Null(s.GetItem(Filter<ItemsFilter>(before + 2, 1)).ItemModel);
+            Assert.Equal(a.ID, s.GetViewItem(a.ID).ID);
+            Assert.Equal(b.ID, s.GetViewItem(null, "B2", "9999").ID);
+            Assert.Null(s.GetViewItem(null, "", "9999"));
+
+            Assert.Equal(supplied + 1, s.GetViewItemReferencesCount(Filter<ViewItemReferenceFilter>()));
+            Assert.Equal(a.ID, s.GetViewItemReferences(Filter<ViewItemReferenceFilter>(supplied, 1)).Single().ID);
+            Assert.Equal(a.ID, s.GetViewItemReference(7, null, "R-1", null, "8001", null).ID);
+            Assert.Equal(a.ID, s.GetViewItemReference(7, null, null, null, null, "Pane").ID);
+            Assert.Null(s.GetViewItemReference(7, null, null, "B2", "8002", "Latte"));
+        }
+
+        /// <summary>
         /// The queries that only read: count and a page over records the server holds, and a get by id where there is one.
         /// </summary>
         void Query<T, F>(Func<F, int> count, Func<F, object> list, Func<long, object> get = null) where T : Models, new() where F : PagedFilter
@@ -177,8 +207,6 @@ namespace Tests
         [Fact]
         public void ReadOnlyQueries()
         {
-            Query<ViewItemReferenceModel, ViewItemReferenceFilter>(s.GetViewItemReferencesCount, s.GetViewItemReferences);
-            Query<ViewItemModel, ViewItemFilter>(s.GetViewItemsCount, s.GetViewItems, id => s.GetViewItem(id, null, null, null));
             Query<ViewMeatControlModel, ViewMeatControlFilter>(s.GetViewMeatControlsCount, s.GetViewMeatControls);
             Query<AccountingLeadgerEntryModel, AccountingLeadgerEntryFilter>(s.GetAccountingLeadgerEntryCount, s.GetAccountingLeadgerEntries);
             Query<ItemLeadgerEntryModel, ItemLeadgerEntryFilter>(s.GetItemLeadgerEntryCount, s.GetItemLeadgerEntry);

@@ -14,6 +14,9 @@ using Common.Model.Filter;
 using Common.Model.Imports;
 using Common.Model.Internal;
 using Common.Model.Inventory;
+using Common.Model.View;
+using Common.Service.ServiceModel.AccountingAccounts.Request;
+using Common.Service.ServiceModel.AccountingAccounts.Response;
 using Common.Service.ServiceModel.AccountingLeadgerEntry;
 using Common.Service.ServiceModel.AdvancedStatistic;
 using Common.Service.ServiceModel.Balances;
@@ -39,8 +42,10 @@ using Common.Service.ServiceModel.Rates;
 using Common.Service.ServiceModel.Request.Items;
 using Common.Service.ServiceModel.Restaurant.Request;
 using Common.Service.ServiceModel.Restaurant.Response;
+using Common.Service.ServiceModel.ServerConfig;
 using Common.Service.ServiceModel.ServerSlave;
 using Common.Service.ServiceModel.SupplierReference;
+using Common.Service.ServiceModel.Views.ViewMeatControl;
 using ServiceStack.Text;
 
 namespace Server
@@ -126,6 +131,23 @@ namespace Server
             });
             On<DeleteSendVariationsArchiveRequest>(r => new DeleteSendVariationsArchiveResponse(remove<SentVariations>(s => s.UpdateDatetime <= r.UpdateDatetime) > 0));
             On<ReSendSellToCediRequest>(r => new ReSendSellToCediResponse(sales(d => d.ID == r.ID).Count > 0));
+
+            // An item by ID, else the first of the filter's page; the main accounts are all the stored ones, the
+            // default price group is the first stored.
+            On<GetItemRequest>(r => new GetItemResponse(r.ID.HasValue ? find<ItemModel>(r.ID) : paged(Records<ItemModel>(), r.Filter).FirstOrDefault()));
+            On<GetMainAccountingAccountsRequest>(r => new GetMainAccountingAccountsResponse(Records<AccountingAccountsModel>().ToArray()));
+            On<GetDefaultPriceGroupRequest>(r => new GetDefaultPriceGroupResponse(Records<PriceGroupsModel>().FirstOrDefault()?.ID));
+            // Item views: one for each stored item, with its ID; the supplier views are those of the items of a
+            // supplier. A view is found by the item's ID, barcode, code or description; no stored field holds a
+            // supplier's reference, so none is found by one.
+            On<GetViewItemsRequest>(r => new GetViewItemsResponse(paged(Records<ItemModel>(), r.Filter).Select(i => new ViewItemModel { ID = i.ID }).ToArray()));
+            On<GetViewItemsCountRequest>(r => new GetViewItemsCountResponse(Records<ItemModel>().Count));
+            On<GetViewItemRequest>(r => new GetViewItemResponse(Records<ItemModel>().FirstOrDefault(i => r.ID.HasValue ? i.ID == r.ID : r.Barcode != null ? i.Barcode == r.Barcode : i.Code == r.CodeInt) is ItemModel i
+                ? new ViewItemModel { ID = i.ID } : null));
+            On<GetViewItemReferencesRequest>(r => new GetViewItemReferencesResponse(paged(Records<ItemModel>().Where(i => i.SupplierID != null), r.Filter).Select(i => new ViewItemReferenceModel { ID = i.ID }).ToArray()));
+            On<GetViewItemReferencesCountRequest>(r => new GetViewItemReferencesCountResponse(Records<ItemModel>().Count(i => i.SupplierID != null)));
+            On<GetViewItemReferenceRequest>(r => new GetViewItemReferenceResponse(r.Reference == null && Records<ItemModel>().FirstOrDefault(i => i.SupplierID == r.SupplierID
+                && (r.Barcode != null ? i.Barcode == r.Barcode : r.CodeInt != null ? i.Code == r.CodeInt : i.Description == r.Description)) is ItemModel i ? new ViewItemReferenceModel { ID = i.ID } : null));
 
             // Item imports: an item replaces the stored one of its code, or is added; the others set a member
             // of the item of their code (a price is kept for its price group).

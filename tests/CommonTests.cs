@@ -84,8 +84,9 @@ namespace Tests
         class Rows : IItemsProvider<CustomerModel>
         {
             public int Total = 3000;
+            public bool Fails;
             public int FetchCount() => Total;
-            public IList<CustomerModel> FetchRange(int startIndex, int count) =>
+            public IList<CustomerModel> FetchRange(int startIndex, int count) => Fails ? throw new TimeoutException() :
                 Enumerable.Range(startIndex, Math.Max(0, Math.Min(count, Total - startIndex))).Select(i => new CustomerModel { ID = i }).ToList();
         }
 
@@ -110,6 +111,13 @@ namespace Tests
             list.Refresh(3000);
             Assert.Equal(3001, list.Count);
             Assert.Equal(3000, list[3000].ID);
+
+            // a failed page leaves no load pending: the next page's load ends the loading state
+            rows.Fails = true;
+            Assert.Null(list[500]);
+            rows.Fails = false;
+            Assert.Equal(2000, list[2000].ID);
+            Assert.True(SpinWait.SpinUntil(() => !list.IsLoading, 5000));
         }
 
         [Fact]

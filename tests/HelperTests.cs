@@ -97,6 +97,17 @@ namespace Tests
             var byLogic = new LimitedBuffer<int>(2, x => x);
             foreach (var n in new[] { 5, 1, 3 }) { byLogic.Add(n); Thread.Sleep(20); }
             Assert.Equal(new[] { 1, 3 }, byLogic.ToArray().OrderBy(x => x));
+            Assert.False(byLogic.Exist(x => x > 100));
+
+            var burst = new LimitedBuffer<int>();
+            foreach (var n in Enumerable.Range(0, 1000)) burst.Add(n);
+            Assert.Equal(Enumerable.Range(0, 1000), Enumerable.Range(0, 1000).Select(_ => burst.PopFirst()));
+        }
+
+        [Fact]
+        public void RepeaterStringGivesCountCopies()
+        {
+            Assert.Equal(new[] { "", "", "---" }, new[] { -1, 0, 3 }.Select(n => StringHelper.RepeaterString(n, "-")));
         }
 
         [Fact]

@@ -276,6 +276,7 @@ namespace Tests
             Assert.Equal("local copy", File.ReadAllText(Path.Combine(local, "kept.txt")));
             Assert.Equal("deep file", File.ReadAllText(Path.Combine(local, "sub folder", "deep.txt")));
 
+            File.Delete(Path.Combine(local, "prices.csv"));
             var console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);
@@ -289,7 +290,7 @@ namespace Tests
             {
                 Console.SetOut(console);
             }
-            Assert.StartsWith("new prices", output.ToString());
+            Assert.Equal(File.ReadAllBytes(Path.Combine(remote, "prices.csv")), File.ReadAllBytes(Path.Combine(local, "prices.csv")));
         }
 
         ServerConfigModel Config(bool enabled, string password = FtpFixture.Password, string address = null) => new ServerConfigModel

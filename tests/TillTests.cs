@@ -84,7 +84,9 @@ namespace Tests
             Assert.Equal("CaffèMoka 250g|000003|005|007|P|S|3.460|3.460", _till.Sql(
                 "select concat_ws('|', prdespro, prcodseq, prcodiva, prcodcat, prflgprz, prflgblo, prprzin1, prprzme4) from pro_dott " +
                 "join cod_barr on cbcodpro = prcodpro join cod__plu on cpcodpro = prcodpro where cbcodbar = @p0 and cpidebil = 5 and cpcodplu = '42'", "8001234567890"));
-            Assert.Equal("002|V|N", _till.Sql("select concat_ws('|', prcodiva, prflgprz, prflgblo) from pro_dott where prcodpro = '000043'"));
+            // sent again unchanged, it keeps the default cash category
+            Assert.True(PosRevHelper.SendQuery(PosRevHelper.BuildItems("1000043", 4, "Pane", 0.04, null, ItemsState.Disabled, 2, SellType.Weight, null, null, "2024-03-01 09:00"), _till.Url));
+            Assert.Equal("002|000|V|N", _till.Sql("select concat_ws('|', prcodiva, prcodcat, prflgprz, prflgblo) from pro_dott where prcodpro = '000043'"));
 
             // a full sync drops what it did not send again
             Assert.True(PosRevHelper.SendQuery(PosRevHelper.DeleteItems(date), _till.Url));

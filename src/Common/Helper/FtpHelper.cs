@@ -49,8 +49,8 @@ namespace Common.Helper
         }
 
         /// <summary>
-        /// Returns false and logs on any failure. The file content goes to the console as text, and
-        /// nothing is written under directoryOutput.
+        /// Saves the file under its own name in directoryOutput. Returns false and logs on any
+        /// failure.
         /// </summary>
         public static bool DownloadFile(string host, string user, string password, string filePath, string directoryOutput)
         {
@@ -65,13 +65,12 @@ namespace Common.Helper
 
                 using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
                 using (Stream responseStream = response.GetResponseStream())
-                using (StreamReader reader = new StreamReader(responseStream))
+                using (Stream fileStream = File.Create(Path.Combine(directoryOutput, Path.GetFileName(filePath))))
                 {
-                    Console.WriteLine(reader.ReadToEnd());
+                    responseStream.CopyTo(fileStream);
 
                     Console.WriteLine($"Download Complete, status {response.StatusDescription}");
 
-                    reader.Close();
                     response.Close();
                 }
 

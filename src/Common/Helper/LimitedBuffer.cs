@@ -13,10 +13,7 @@ namespace Common.Helper
     {
         public TimeSpan Expiration { get; set; }
         private object _lock;
-        /// <summary>
-        /// DateTime.Now is the key, so two adds with the same clock value replace each other
-        /// instead of both being kept.
-        /// </summary>
+        private DateTime _lastKey;
         private ConcurrentDictionary<DateTime, T> _buffer;
         private int _maxBufferElement;
         private Func<T, object> _cancellationOrderLogic = null;
@@ -64,7 +61,11 @@ namespace Common.Helper
         /// <returns></returns>
         public LimitedBuffer<T> AddOrUpdate(T element, Func<T, object> cancellationOrderLogic = null)
         {
-            _buffer.AddOrUpdate(DateTime.Now, element, (k, v) => element);
+            lock (_lock)
+            {
+                _lastKey = DateTime.Now > _lastKey ? DateTime.Now : _lastKey.AddTicks(1);
+                _buffer.TryAdd(_lastKey, element);
+            }
             check(cancellationOrderLogic);
             return this;
         }
@@ -103,9 +104,7 @@ namespace Common.Helper
         public bool Exist(Func<T, bool> predicate, Func<T, object> cancellationOrderLogic = null)
         {
             check(cancellationOrderLogic);
-            // With a value type T, default is never null, so this returns true even when nothing
-            // matches.
-            return _buffer.Values.FirstOrDefault(predicate) != null;
+            return _buffer.Values.Any(predicate);
         }
 
         public T[] ToArray(Func<T, object> cancellationOrderLogic = null)

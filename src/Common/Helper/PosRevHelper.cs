@@ -306,7 +306,7 @@ namespace Common.Helper
                     $"prcodseq=\"{order.ToString().PadLeft(6, '0')}\"" +
                     $",prdespro=\"{descr.CleanInputPosRev()}\"" +
                     $",prcodiva=\"{GetCodVat(vatVal)}\"" +
-                    $",prcodcat=\"{resCashGroup}\"" +
+                    $",prcodcat=\"{resCashGroup ?? "000"}\"" +
                     $",prcodsmi=\"000\",prcodmen=\"000\",prflgvis=\"S\",prflgesa=\"N\",prflgsmi=\"S\",prflgcon=\"S\",prflgpal=\"S\",prflgasp=\"S\",prflgmen=\"S\",prflgprz=\"{resPriceMod}\",prflgblo=\"{resItemState}\"" +
                     $",prcolore=16777215" +
                     $",prprzin1={price.ToString().Replace(',', '.')}" +

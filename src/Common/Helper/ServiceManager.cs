@@ -15,8 +15,7 @@ namespace Common.Helper
     public class ServiceManager
     {
         /// <summary>
-        /// Volatile so the background loop sees StopChecking. It is never set back to true, so
-        /// StartChecking after StopChecking ends at once.
+        /// Volatile so the background loop sees StopChecking.
         /// </summary>
         private volatile bool _continueCheck;
         private bool _isChecking;
@@ -54,6 +53,7 @@ namespace Common.Helper
         public void StartChecking()
         {
             if (_isChecking) return;
+            _continueCheck = true;
 
             Task.Run(() =>
             {

@@ -8,13 +8,11 @@ namespace Common.Helper
 
             var tmp = 0;
 
-            // Because of do-while, a count of 0 or less still gives one copy. (3, "-") gives
-            // "---".
-            do
+            while (tmp < count)
             {
                 s += c;
                 tmp++;
-            } while (tmp < count);
+            }
 
             return s;
         }

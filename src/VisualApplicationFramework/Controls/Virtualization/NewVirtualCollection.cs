@@ -277,7 +277,7 @@ namespace VisualApplicationFramework.Controls.Virtualization
                 var page = fetchPage(pageIndex);
                 if (page != null)
                     populatePage(pageIndex, page);
-                else
+                else if (Interlocked.Decrement(ref _loadingCount) <= 0)
                     IsLoading = false;
             }
             catch (Exception ex)

@@ -277,19 +277,9 @@ namespace Tests
             Assert.Equal("deep file", File.ReadAllText(Path.Combine(local, "sub folder", "deep.txt")));
 
             File.Delete(Path.Combine(local, "prices.csv"));
-            var console = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try
-            {
-                Assert.True(FtpHelper.DownloadFile($"127.0.0.1:{_ftp.Port}", FtpFixture.User, FtpFixture.Password, "/tree/prices.csv", local));
-                Assert.False(FtpHelper.DownloadFile($"127.0.0.1:{_ftp.Port}", FtpFixture.User, FtpFixture.Password, "/tree/none.csv", local));
-                Assert.False(FtpHelper.DownloadFile($"127.0.0.1:{_ftp.Port}", FtpFixture.User, "wrong", "/tree/prices.csv", local));
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            Assert.True(FtpHelper.DownloadFile($"127.0.0.1:{_ftp.Port}", FtpFixture.User, FtpFixture.Password, "/tree/prices.csv", local));
+            Assert.False(FtpHelper.DownloadFile($"127.0.0.1:{_ftp.Port}", FtpFixture.User, FtpFixture.Password, "/tree/none.csv", local));
+            Assert.False(FtpHelper.DownloadFile($"127.0.0.1:{_ftp.Port}", FtpFixture.User, "wrong", "/tree/prices.csv", local));
             Assert.Equal(File.ReadAllBytes(Path.Combine(remote, "prices.csv")), File.ReadAllBytes(Path.Combine(local, "prices.csv")));
         }
 

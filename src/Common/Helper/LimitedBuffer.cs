@@ -63,7 +63,8 @@ namespace Common.Helper
         {
             lock (_lock)
             {
-                _lastKey = DateTime.Now > _lastKey ? DateTime.Now : _lastKey.AddTicks(1);
+                var now = DateTime.Now;
+                _lastKey = now > _lastKey ? now : _lastKey.AddTicks(1);
                 _buffer.TryAdd(_lastKey, element);
             }
             check(cancellationOrderLogic);

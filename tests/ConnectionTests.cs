@@ -115,7 +115,14 @@ namespace Tests
             Assert.True(other.Login().Result);
             Thread.Sleep(1000);
             Assert.Equal(0, tokens);
-            other.Disconnect();
+
+            // after Logout, Connect opens a new event stream that InitCallback subscribes again
+            Assert.True(await client.Connect());
+            Assert.True(client.Login().Result);
+            client.InitCallback();
+            Assert.True(other.Login().Result);
+            Assert.True(SpinWait.SpinUntil(() => tokens > 0, 5000));
+            foreach (var c in new[] { client, other }) c.Disconnect();
         }
 
         [Fact]

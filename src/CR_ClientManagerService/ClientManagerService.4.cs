@@ -16,8 +16,8 @@ namespace CR_ClientManagerService
         {
             try
             {
-                // Returns true without reconnecting while a client already exists, and Disconnect
-                // does not clear it.
+                // Returns true while a client already exists; Disconnect clears it, so a later
+                // Connect connects again.
                 if (ClientEvents != null)
                 {
                     return true;
@@ -25,11 +25,15 @@ namespace CR_ClientManagerService
 
                 var res = await ServiceHelper.TryConnectAsync(Username, Password, Port, IpAddress);
 
-                ClientEvents = res.Item2;
                 AuthResponse = res.Item1;
-                // A missing auth response means failure even when an events client was returned.
+                // A missing auth response means failure even when an events client was returned;
+                // that client is closed, not kept.
                 if (AuthResponse == null)
+                {
+                    res.Item2?.Dispose();
                     return false;
+                }
+                ClientEvents = res.Item2;
 
                 if (ClientEvents != null)
                 {
@@ -64,6 +68,11 @@ namespace CR_ClientManagerService
                     // Handlers are removed before disposing so no callback fires during shutdown.
                     ClientEvents.RemoveAllRegistrations();
                     ClientEvents.Dispose();
+                    // The channels belonged to the closed client: InitCallback subscribes them again
+                    // on the next one.
+                    ClientEvents = null;
+                    _subscribeChannelCount.Clear();
+                    _handlers.Clear();
                 }
             }
             catch (Exception ex)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Common.Enum;
 using Common.FunctionsHelper;
 using Common.GlobalProperties;
@@ -49,6 +50,14 @@ namespace Tests
             Assert.False(speaker.Got(MsgSubType.ServerFunctionError, m => true));
             speaker.Dispose();
             Assert.True(watcher.Got(MsgSubType.ServerFunctionStop, fromSpeaker));
+            // a disposed function leaves the pipe, so a new one of its kind takes its place; these are made on
+            // a pool thread, out of any method named like Start
+            Speaker OnPool() { var made = Task.Run(() => new Speaker()); SpinWait.SpinUntil(() => made.IsCompleted); return made.Result; }
+            OnPool().Dispose();
+            var next = OnPool();
+            watcher.Say(MsgSubType.ServerFunctionError);
+            Assert.True(next.Got(MsgSubType.ServerFunctionError, m => m.Sender == watcher));
+            next.Dispose();
             watcher.Dispose();
         }
 
@@ -98,6 +107,8 @@ namespace Tests
             int starts = 0, stops = 0;
             list.OnIsLoadStart += (s, e) => Interlocked.Increment(ref starts);
             list.OnIsLoadStop += (s, e) => Interlocked.Increment(ref stops);
+            int resets = 0;
+            list.CollectionChanged += (s, e) => { if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset) resets++; };
             list.RefreshAll();
             Assert.Equal(3000, list.Count);
             Assert.Equal(0, list[0].ID);
@@ -111,11 +122,14 @@ namespace Tests
             list.Refresh(3000);
             Assert.Equal(3001, list.Count);
             Assert.Equal(3000, list[3000].ID);
+            // both refreshes tell bound views to read the rows again
+            Assert.Equal(2, resets);
 
-            // a failed page leaves no load pending: the next page's load ends the loading state
+            // a failed page leaves no load pending and is asked for again on the next read
             rows.Fails = true;
             Assert.Null(list[500]);
             rows.Fails = false;
+            Assert.Equal(500, list[500].ID);
             Assert.Equal(2000, list[2000].ID);
             Assert.True(SpinWait.SpinUntil(() => !list.IsLoading, 5000));
         }

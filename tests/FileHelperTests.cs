@@ -29,7 +29,8 @@ namespace Tests
         public void SqlLiteUpdateDeleteBulkScalarClearAndDrop()
         {
             var db = new SqlLiteHelper(new Dictionary<string, string> { { "Data Source", Path.Combine(LocalServer.TempDir(), "till.db") }, { "Version", "3" } });
-            db.ExecuteNonQuery("create table items(code text primary key, descr text, price text); create table stock(code text, qty text);");
+            db.ExecuteNonQuery("create table items(code text primary key, descr text, price text); create table stock(code text, qty text);" +
+                "create table tickets(id integer primary key autoincrement, note text); insert into tickets(note) values('first');");
             db.Insert("items", new[] { Row("code", "1", "descr", "Pane"), Row("code", "2", "descr", "Latte", "price", null) });
             db.Update("items", Row("descr", "Latte 'fresco'", "price", "1.5"), "code = '2'");
             Assert.Equal("Latte 'fresco'|1.5", db.ExecuteScalar("select descr || '|' || price from items where code = '2'"));
@@ -61,10 +62,11 @@ namespace Tests
             Assert.False(db.ClearTable("nothing"));
             Assert.Equal("0", db.ExecuteScalar("select count(*) from stock"));
             Assert.True(db.ClearDB());
-            Assert.Equal("items,stock", db.ExecuteScalar("select group_concat(name) from (select name from sqlite_master where type = 'table' order by name)"));
+            Assert.Equal("items,sqlite_sequence,stock,tickets", db.ExecuteScalar("select group_concat(name) from (select name from sqlite_master where type = 'table' order by name)"));
             Assert.Equal("0", db.ExecuteScalar("select count(*) from items"));
+            // SQLite's own sequence table is cleared, not dropped
             Assert.True(db.ClearDB(removeTable: true));
-            Assert.Equal("0", db.ExecuteScalar("select count(*) from sqlite_master"));
+            Assert.Equal("sqlite_sequence", db.ExecuteScalar("select group_concat(name) from sqlite_master"));
         }
 
         public class Supplier : Models { public string City { get; set; } }
@@ -77,6 +79,14 @@ namespace Tests
             public Supplier Address { get; set; }
             [SkipExport(1)] public string Note { get; set; }
             public Part[] Parts { get; set; }
+        }
+
+        public class Tag { public string Text { get; set; } }
+        public class Box : Models
+        {
+            public Tag[] Tags { get; set; }
+            public Part[] Parts { get; set; }
+            public string Customer { get; set; }
         }
 
         static readonly Sale[] Sales =
@@ -122,16 +132,28 @@ namespace Tests
                 "0:Bianchi|1:#3|2:Tutti|3:Roma|4:P3",
             }, Cells(file));
 
-            Assert.False(ExportToExcelHelper.ExportToExcel(Columns(typeof(Sale), null, "Code"), "Sales", new[] { new Sale() }, file));
+            // a null object or array leaves its columns blank
+            Assert.True(ExportToExcelHelper.ExportToExcel(Columns(typeof(Sale), null, "Customer", "City", "Code"), "Sales", new[] { new Sale { Customer = "Verdi" }, Sales[1] }, file));
+            Assert.Equal(new[] { "0:Cliente|1:Città|2:Code", "0:Verdi", "0:Bianchi|1:Roma|2:P3" }, Cells(file));
+
+            // elements of any class; two arrays side by side on the same rows; an empty array keeps its column
+            var boxes = new[]
+            {
+                new Box { Customer = "A", Tags = new[] { new Tag { Text = "L1" }, new Tag { Text = "L2" } }, Parts = new[] { new Part { Code = "P1" }, new Part { Code = "P2" }, new Part { Code = "P3" } } },
+                new Box { Customer = "B", Tags = new Tag[0], Parts = new[] { new Part { Code = "P4" } } },
+            };
+            Assert.True(ExportToExcelHelper.ExportToExcel(Columns(typeof(Box), null, "Text", "Code", "Customer"), "Boxes", boxes, file));
+            Assert.Equal(new[] { "0:Text|1:Code|2:Cliente", "0:L1|1:P1|2:A", "0:L2|1:P2", "1:P3", "1:P4|2:B" }, Cells(file));
         }
 
         [Fact]
         public void ExcelExportOfHeaderAndLines()
         {
             var file = Path.Combine(LocalServer.TempDir(), "sale.xlsx");
-            ExportToExcelHelper.ExportToExcel(Columns(typeof(Sale), null, "Customer", "City"), Columns(typeof(Part), null, "Code", "ID"), "Sale", Sales[0],
-                new[] { new Part { ID = 7, Code = "P1" }, new Part { ID = 8, Code = "P2" } }, file);
-            Assert.Equal(new[] { "0:Cliente|1:Città", "0:Rossi|1:Milano", "0:Code|1:Codice", "0:P1|1:7", "0:P2|1:8" }, Cells(file));
+            Assert.True(ExportToExcelHelper.ExportToExcel(Columns(typeof(Sale), null, "Customer", "City", "Code"), Columns(typeof(Part), null, "Code", "ID"), "Sale", Sales[0],
+                new[] { new Part { ID = 7, Code = "P1" }, new Part { ID = 8, Code = "P2" } }, file));
+            // the header's second part has its own row before the lines' titles
+            Assert.Equal(new[] { "0:Cliente|1:Città|2:Code", "0:Rossi|1:Milano|2:P1", "2:P2", "0:Code|1:Codice", "0:P1|1:7", "0:P2|1:8" }, Cells(file));
         }
 
         static byte[] Picture(int width, int height, ImageFormat format)

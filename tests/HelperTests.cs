@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using Common.Helper;
+using Common.Helper.Extention;
 using Microsoft.Win32;
 using Xunit;
 
@@ -74,11 +75,17 @@ namespace Tests
             var done = new ManualResetEventSlim();
             using (var queue = new QueueManager<int>("test", true, 2))
             {
-                queue.OnDequeue += (s, e) => { lock (got) { got.Add(e.Data); if (got.Count == 5) done.Set(); } };
+                queue.OnDequeue += (s, e) => { lock (got) { got.Add(e.Data); if (got.Count >= 5) done.Set(); } };
                 for (int i = 1; i <= 5; i++) queue.Enqueue(i);
                 Assert.True(done.Wait(5000));
+                // stopped and started again, it takes new items
+                queue.Stop();
+                queue.Start();
+                done.Reset();
+                queue.Enqueue(6);
+                Assert.True(done.Wait(5000));
             }
-            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, got.OrderBy(x => x));
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, got.OrderBy(x => x));
         }
 
         [Fact]
@@ -102,6 +109,30 @@ namespace Tests
             var burst = new LimitedBuffer<int>();
             foreach (var n in Enumerable.Range(0, 1000)) burst.Add(n);
             Assert.Equal(Enumerable.Range(0, 1000), Enumerable.Range(0, 1000).Select(_ => burst.PopFirst()));
+        }
+
+        class Node
+        {
+            private Node _parent, _child;
+            public Node(Node parent) { _parent = parent; if (parent != null) parent._child = this; }
+        }
+
+        [Fact]
+        public void SizeHelperEstimatesStructsStreamsAndLinkedObjects()
+        {
+            Assert.Equal(8, SizeHelper<DateTime>.SizeOf(DateTime.Now));
+            Assert.Equal(0, SizeHelper<Stream>.SizeOf(new CryptoStream(new MemoryStream(), new ToBase64Transform(), CryptoStreamMode.Write)));
+            // two references of 4 each per node; the child's reference back to its parent is not followed
+            var parent = new Node(null);
+            new Node(parent);
+            Assert.Equal(16, SizeHelper<Node>.SizeOf(parent));
+        }
+
+        [Fact]
+        public void TryGetObjectFindsAValueOfTheType()
+        {
+            Assert.False(new object[] { "a" }.TryGetObject(out int none));
+            Assert.True(new object[] { "a", 5 }.TryGetObject(out int five) && five == 5);
         }
 
         [Fact]

@@ -169,7 +169,7 @@ namespace Tests
             Assert.Equal("see the file", fromFile.Body.Trim());
             var csv = Assert.Single(fromFile.Attachments);
             Assert.Equal("text/csv", csv.Type);
-            Assert.Equal(file, csv.Name);
+            Assert.Equal("stock.csv", csv.Name);
             Assert.Equal("A1;3\nB2;5\n", Text(csv));
 
             var fromBytes = _smtp.Wait("from bytes");
@@ -179,9 +179,9 @@ namespace Tests
 
             var fromText = _smtp.Wait("from text");
             Assert.Equal(new[] { SmtpFixture.Mail, "f@shop.test" }, fromText.Recipients);
-            Assert.Equal(("log.txt", "caff? pronto"), (fromText.Attachments[0].Name, Text(fromText.Attachments[0])));
-            // the recipient list with a trailing separator was dropped whole
-            Assert.Equal(1, _smtp.Count("from file"));
+            Assert.Equal(("log.txt", "caffè pronto"), (fromText.Attachments[0].Name, Text(fromText.Attachments[0])));
+            // the recipient list with a trailing separator is sent too
+            Assert.True(LocalServer.WaitFor(() => _smtp.Count("from file") == 2));
         }
 
         static Exception Thrown(string message)

@@ -137,6 +137,8 @@ namespace Tests
 
             Assert.True(HttpsHelper.HttpsRequest(_till.Url.Replace("{checksum}", Md5Helper.CreateMD5("select 1 as one;cyneren").ToLower()), "POST", 5000, "", "", "select 1 as one;", out response));
             Assert.Equal("{\"Error\":\"None\",\"Result\":[{\"one\":\"1\"}]}", response);
+            // each call leaves the certificate check installed once
+            Assert.Single(System.Net.ServicePointManager.ServerCertificateValidationCallback.GetInvocationList(), d => d.Method.Name == "SelfSignedForLocalhost");
 
             Assert.False(PosRevHelper.SendQuery("insert into nothing values (1);", _till.Url));
             Assert.Null(PosRevHelper.GetQuery<PosRevolTransHeader>("select * from nothing;", _till.Url));

@@ -54,11 +54,11 @@ namespace FunctionHelper
         }
 
         /// <summary>
-        /// The replace-array updates are not atomic, so two Register or Unregister calls at the
-        /// same time can lose one of the changes.
+        /// Register and Unregister take turns, so two calls at the same time keep both changes.
         /// </summary>
         public void Register(IServerFunction serverFunction)
         {
+            lock (_syncRoot)
             if (serverFunction != null)
             {
                 foreach (MsgType msgType in serverFunction.MsgTypes)
@@ -104,6 +104,7 @@ namespace FunctionHelper
         }
         public void Unregister(IServerFunction serverFunction)
         {
+            lock (_syncRoot)
             if (serverFunction != null)
             {
                 foreach (MsgType msgType in serverFunction.MsgTypes)

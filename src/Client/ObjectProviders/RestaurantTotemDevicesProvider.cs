@@ -51,14 +51,16 @@ namespace Client.ObjectProviders
         {
             try
             {
-                if (_filter != null)
+                // Read once, so a FetchCount storing a new filter meanwhile does not mix two.
+                var filter = _filter;
+                if (filter != null)
                 {
-                    _filter.ItemsPerPage = count;
+                    filter.ItemsPerPage = count;
                     // Pages are counted from zero and assume startIndex is a multiple of count;
                     // for example startIndex 60 with count 20 asks for page 3. A count of zero
                     // throws and ends in the empty list.
-                    _filter.CurrentPage = startIndex / count;
-                    return _service.GetRestaurantTotemDevices(_filter).ToList();
+                    filter.CurrentPage = startIndex / count;
+                    return _service.GetRestaurantTotemDevices(filter).ToList();
                 }
 
                 return new List<RestaurantTotemDeviceModel>();

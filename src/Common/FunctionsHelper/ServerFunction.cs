@@ -57,7 +57,7 @@ namespace Common.FunctionsHelper
                 IsOnServerContext = false;
                 // Scans the call stack for any method whose name contains "start",
                 // case-insensitively; only then is the function treated as running in server
-                // context and unregistered on dispose.
+                // context.
                 var st2 = new StackTrace(); //whoCallMe
                 var currStack = st2.GetFrames();
                 foreach (var strace in currStack)
@@ -220,9 +220,8 @@ namespace Common.FunctionsHelper
             {
                 dispose();
 
-                // unregister the service provider from the registry
-                if (IsOnServerContext)
-                    this.Pipe.Unregister(this);
+                // unregister the service provider from the registry, where the constructor put it
+                this.Pipe.Unregister(this);
 
                 this.SendMessage(this, MsgType.ServerFunction, MsgSubType.ServerFunctionStop, new ServerFunctionInfoModel(this.GetType().Name));
             }

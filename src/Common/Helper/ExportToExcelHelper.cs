@@ -60,16 +60,14 @@ namespace Common.Helper
                     if (IncludeProperty(property, includeParams))
                     {
                         var type = property.PropertyType.GetElementType();
-                        // The includeParams filter is not passed down, so nested properties marked
-                        // SkipExport are always left out.
-                        ListDescriptorTrue(propertyList, type, level - 1);
+                        ListDescriptorTrue(propertyList, type, level - 1, includeParams);
                     }
                 }
                 else if (property.PropertyType.IsClass)
                 {
                     if (level <= 0) return;
                     if (IncludeProperty(property, includeParams))
-                        ListDescriptorTrue(propertyList, property.PropertyType, level - 1);
+                        ListDescriptorTrue(propertyList, property.PropertyType, level - 1, includeParams);
                 }
                 else
                 {
@@ -186,6 +184,15 @@ namespace Common.Helper
             }
             return countCell;
         }
+
+        /// <summary>
+        /// Returns the column after the ones that t's header takes, so a null object or an empty
+        /// array leaves its columns blank and the later values stay under their headers.
+        /// </summary>
+        private static int skipColumns(Type t, IEnumerable<KeyString> listPropertySelected, int level, int startColumn)
+        {
+            return writeHeader(t, null, new XSSFWorkbook().CreateSheet().CreateRow(0), listPropertySelected, level, startColumn);
+        }
         /// <summary>
         /// Writes one record's selected values into row, walking properties in the same order as
         /// writeHeader, so values line up under their headers only when both use the same type and
@@ -244,11 +251,10 @@ namespace Common.Helper
                             continue; ;
                         }
                         if (property.GetCustomAttributes(true).Where(v => v.GetType() == typeof(SkipExportAttribute)).FirstOrDefault() != null) continue;
-                        // The element type is used only to pick the header columns; the values are
-                        // cast to Models[], so this cast throws for any other element type, and a
-                        // null array throws on Length below.
-                        var listObject = ((Models[])property.GetValue(model));
+                        var listObject = ((object[])property.GetValue(model)) ?? new object[0];
                         int lastCountCell = countCell;
+                        if (listObject.Length == 0)
+                            countCell = skipColumns(property.PropertyType.GetElementType(), listPropertySelected, level - 1, countCell);
                         for (int i = 0; i < listObject.Length; i++)
                         {
                             // The first element fills the parent's own row; each later element
@@ -258,10 +264,9 @@ namespace Common.Helper
                             else
                             {
                                 // The new row index counts from the parent's row, so two array
-                                // properties on one record write to the same rows, and the second
-                                // CreateRow replaces the rows of the first.
-                                writeRow(listObject[i], sheet, sheet.CreateRow(row.RowNum + i), listPropertySelected, lastCountCell, currentCountRow, level - 1, out countCell);
-                                currentCountRow++;
+                                // properties on one record share their rows, side by side.
+                                writeRow(listObject[i], sheet, sheet.GetRow(row.RowNum + i) ?? sheet.CreateRow(row.RowNum + i), listPropertySelected, lastCountCell, currentCountRow, level - 1, out countCell);
+                                currentCountRow = Math.Max(currentCountRow, startRow + i);
                             }
                         }
                     }
@@ -272,9 +277,11 @@ namespace Common.Helper
                             continue; ;
                         }
                         if (property.GetCustomAttributes(true).Where(v => v.GetType() == typeof(SkipExportAttribute)).FirstOrDefault() != null) continue;
-                        // A null nested object is passed on and fails when its properties are
-                        // read.
-                        writeRow(property.GetValue(model), sheet, row, listPropertySelected, countCell, currentCountRow, level - 1, out countCell);
+                        var nested = property.GetValue(model);
+                        if (nested == null)
+                            countCell = skipColumns(property.PropertyType, listPropertySelected, level - 1, countCell);
+                        else
+                            writeRow(nested, sheet, row, listPropertySelected, countCell, currentCountRow, level - 1, out countCell);
                     }
                     else
                     {
@@ -291,7 +298,7 @@ namespace Common.Helper
             }
             startAfter = countCell;
             // The return value is the number of sheet rows this record took, counting its own row:
-            // 1 plus one for each array element after the first. Callers add it to their row
+            // as many as its longest array has elements, at least 1. Callers add it to their row
             // counter.
             return currentCountRow;
         }
@@ -375,11 +382,11 @@ namespace Common.Helper
             }
         }
         /// <summary>
-        /// Writes the header record's column titles and values on rows 0 and 1, then the lines'
-        /// titles on row 2 and the lines from row 3. Failures are logged and swallowed, so the
-        /// caller cannot tell whether the file was written.
+        /// Writes the header record's column titles on row 0 and its values from row 1, then the
+        /// lines' titles on the row after them and the lines below. Returns false when the dialog
+        /// is cancelled or writing fails; the error is logged, not thrown.
         /// </summary>
-        public static void ExportToExcel<H, L>(IEnumerable<KeyString> listPropertyHeaderSelected, IEnumerable<KeyString> listPropertyLinesSelected, string nameSheet, H header, IEnumerable<L> arrayRow, string fileName = "")
+        public static bool ExportToExcel<H, L>(IEnumerable<KeyString> listPropertyHeaderSelected, IEnumerable<KeyString> listPropertyLinesSelected, string nameSheet, H header, IEnumerable<L> arrayRow, string fileName = "")
         {
             try
             {
@@ -417,15 +424,15 @@ namespace Common.Helper
 
 
                     IRow rowBis = excelSheet.CreateRow(1);
-                    writeRow(header, excelSheet, rowBis, listPropertyHeaderSelected, 0, 1, level, out _);
+                    int countRow = 1 + writeRow(header, excelSheet, rowBis, listPropertyHeaderSelected, 0, 1, level, out _);
 
-                    IRow rowBis2 = excelSheet.CreateRow(2);
+                    IRow rowBis2 = excelSheet.CreateRow(countRow);
                     // The font is already bold and shared with the first header row; this changes
                     // nothing.
                     font.IsBold = true;
                     writeHeader(typeof(L), headerStyle, rowBis2, listPropertyLinesSelected, level, 0);
 
-                    int countRow = 3;
+                    countRow++;
                     int countCell = 0;
                     for (int i = 0; i < arrayRow.Count(); i++)
                     {
@@ -446,11 +453,14 @@ namespace Common.Helper
                     {
                         workbook.Write(fs, false);
                     }
+                    return true;
                 }
+                return false;
             }
             catch (Exception e)
             {
                 Logger.Error(e);
+                return false;
             }
         }
 
@@ -511,9 +521,9 @@ namespace Common.Helper
                         ICellStyle headerStyle = workbook.CreateCellStyle();
                         headerStyle.SetFont(font);
 
-                        // Column types come from the first line's runtime type, so an empty table
-                        // throws here.
-                        writeHeader(line.FirstOrDefault().GetType(), headerStyle, rowBis, header, level, 0);
+                        // Column types come from the first line's runtime type; an empty table has
+                        // only the columns of Models.
+                        writeHeader(line.FirstOrDefault()?.GetType() ?? typeof(Models), headerStyle, rowBis, header, level, 0);
                         countRow++;
 
                         int countCell = 0;

@@ -112,8 +112,9 @@ namespace Common.Helper
             foreach (string line in lines)
             {
                 // The split is capped at 9 parts, so a name containing spaces stays whole in
-                // tokens[8]. A line with fewer fields throws here.
+                // tokens[8]. A line with fewer fields, such as the leading "total 8", is no entry.
                 string[] tokens = line.Split(new[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                if (tokens.Length < 9) continue;
                 string name = tokens[8];
                 string permissions = tokens[0];
 
@@ -127,7 +128,7 @@ namespace Common.Helper
                 // not match File.Exists, so it is still descended into.
                 if (!File.Exists(localFilePath))
                 {
-                    string fileUrl = url + "\\" + name;
+                    string fileUrl = url.TrimEnd('/') + "/" + name;
                     // A leading 'd' in the permission string marks a directory.
                     if (permissions[0] == 'd')
                     {

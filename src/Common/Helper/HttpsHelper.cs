@@ -16,8 +16,9 @@ namespace Common.Helper
         public static bool HttpsRequest(string urlString, string method, int timeout, string auth, string contentType, string content, out string response)
         {
             response = "";
-            // This adds to a process-wide static callback on every call, so it affects every
-            // HttpWebRequest in the process, not just this one.
+            // This sets a process-wide static callback, so it affects every HttpWebRequest in the
+            // process, not just this one. It is taken off first, so repeated calls add it once.
+            ServicePointManager.ServerCertificateValidationCallback -= new System.Net.Security.RemoteCertificateValidationCallback(SelfSignedForLocalhost);
             ServicePointManager.ServerCertificateValidationCallback += new System.Net.Security.RemoteCertificateValidationCallback(SelfSignedForLocalhost);
 
             try
@@ -45,25 +46,26 @@ namespace Common.Helper
 
                 // A non-success HTTP status throws here. The catch then puts the exception message
                 // into response and returns false.
-                HttpWebResponse resp = (HttpWebResponse)request.GetResponse();
-                Stream stream = resp.GetResponseStream();
-
-                byte[] buf = new byte[255];
-                MemoryStream output = new MemoryStream();
-
-                while (true)
+                using (HttpWebResponse resp = (HttpWebResponse)request.GetResponse())
+                using (Stream stream = resp.GetResponseStream())
                 {
-                    int read = stream.Read(buf, 0, buf.Length);
-                    if (read > 0) output.Write(buf, 0, read);
-                    else break;
+                    byte[] buf = new byte[255];
+                    MemoryStream output = new MemoryStream();
+
+                    while (true)
+                    {
+                        int read = stream.Read(buf, 0, buf.Length);
+                        if (read > 0) output.Write(buf, 0, read);
+                        else break;
+                    }
+
+                    // The whole body is decoded as UTF-8, whatever charset the server declares.
+                    response = System.Text.Encoding.UTF8.GetString(output.ToArray());
+                    output.Close();
+                    stream.Close();
+
+                    resp.Close();
                 }
-                
-                // The whole body is decoded as UTF-8, whatever charset the server declares.
-                response = System.Text.Encoding.UTF8.GetString(output.ToArray());
-                output.Close();
-                stream.Close();
-                        
-                resp.Close();
 
                 return true;
             }

@@ -267,7 +267,8 @@ namespace Common.Helper
         public static byte[] AddPadding(byte[] img, System.Drawing.Color colorPadding, double paddingPerc = 0.3)
         {
             byte[] finalImage = new byte[0];
-            using (System.Drawing.Bitmap bmpImage = new System.Drawing.Bitmap(ToBitmap(img)))
+            using (System.Drawing.Bitmap source = ToBitmap(img))
+            using (System.Drawing.Bitmap bmpImage = new System.Drawing.Bitmap(source))
             {
                 int xPadding = (int)(bmpImage.Width * paddingPerc);
                 int yPadding = (int)(bmpImage.Height * paddingPerc);
@@ -310,7 +311,8 @@ namespace Common.Helper
                 counter++;
                 if (newImg == null || newImg.Length == 0) return null;
 
-                using (System.Drawing.Bitmap bmpImage = new System.Drawing.Bitmap(ToBitmap(newImg)))
+                using (System.Drawing.Bitmap source = ToBitmap(newImg))
+                using (System.Drawing.Bitmap bmpImage = new System.Drawing.Bitmap(source))
                 {
                     // A raised factor holds for this pass only; kept, a factor above 1 would enlarge
                     // the image again on every later pass.
@@ -332,9 +334,9 @@ namespace Common.Helper
                         }
                     }
 
-                    // This GetThumbnailImage result is never disposed.
                     timg = bmpImage.GetThumbnailImage((int)(bmpImage.Width * passFactor), (int)(bmpImage.Height * passFactor), () => false, System.IntPtr.Zero);
                     newImg = ToByteArray(timg);
+                    timg.Dispose();
                 }
             } while (newImg.Length > maxBytes && counter < 20);
 

@@ -20,22 +20,29 @@ namespace Common.Helper
 		private static readonly long _maxDimensionFile;
 		private static readonly ConcurrentDictionary<int, DateTime> _errorHashTable;
 		private static bool _sendMail = false;
+		private static readonly object _fileLock = new object();
 
 		#endregion
 
 		#region Constructor
 
 		/// <summary>
-		/// This runs on first use of Logger. Creating an event source needs administrative rights,
-		/// so the first log call can throw without them.
+		/// This runs on first use of Logger. Creating an event source needs administrative rights;
+		/// without them the source stays missing and the entries go to the file.
 		/// </summary>
 		static Logger()
 		{
 			_fileName = Path.Combine(FolderHelper.Current.Path, "Log.txt");
 			_maxDimensionFile = 1024 * 1024 * 10; // 10 MB
 			_appName = AppDomain.CurrentDomain.FriendlyName;
-			if (!EventLog.SourceExists(_appName))
-				EventLog.CreateEventSource(_appName, "Application");
+			try
+			{
+				if (!EventLog.SourceExists(_appName))
+					EventLog.CreateEventSource(_appName, "Application");
+			}
+			catch (Exception)
+			{
+			}
 			_errorHashTable = new ConcurrentDictionary<int, DateTime>();
 		}
 
@@ -256,22 +263,26 @@ namespace Common.Helper
 			sb.AppendLine(logMessage);
 			sb.AppendLine("-".PadRight(14, '-'));
 
-			File.AppendAllText(_fileName, sb.ToString());
-
-			FileInfo fileInfo = new FileInfo(_fileName);
-
-			// Once the file passes 10 MB, the oldest text is dropped from the front. The cut
-			// counts bytes as characters, so it is exact only for single-byte text. For example, a
-			// 10 485 860 byte file loses its first 101 characters.
-			if (fileInfo.Length > _maxDimensionFile)
+			// Writers take turns, so one thread's cut cannot overwrite another's entry.
+			lock (_fileLock)
 			{
-				int eliminaCaratteri = Convert.ToInt32(fileInfo.Length - _maxDimensionFile) + 1;
+				File.AppendAllText(_fileName, sb.ToString());
 
-				string text = File.ReadAllText(_fileName);
-				// After this cut the file usually begins in the middle of an entry.
-				text = text.Substring(eliminaCaratteri);
+				FileInfo fileInfo = new FileInfo(_fileName);
 
-				File.WriteAllText(_fileName, text);
+				// Once the file passes 10 MB, the oldest text is dropped from the front. The cut
+				// counts bytes as characters, so it is exact only for single-byte text. For example, a
+				// 10 485 860 byte file loses its first 101 characters.
+				if (fileInfo.Length > _maxDimensionFile)
+				{
+					int eliminaCaratteri = Convert.ToInt32(fileInfo.Length - _maxDimensionFile) + 1;
+
+					string text = File.ReadAllText(_fileName);
+					// After this cut the file usually begins in the middle of an entry.
+					text = text.Substring(eliminaCaratteri);
+
+					File.WriteAllText(_fileName, text);
+				}
 			}
 		}
 

@@ -105,9 +105,9 @@ namespace Common.Helper
 
 				if (to != null)
 				{
-					// Commas and semicolons both separate recipients. A trailing separator leaves
-					// an empty entry, and adding it throws, which drops the whole message.
-					foreach (string s in to.Replace(",", ";").Split(new[] { ';' }))
+					// Commas and semicolons both separate recipients; empty entries, such as the one
+					// after a trailing separator, are skipped.
+					foreach (string s in to.Replace(",", ";").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
 					{
 						message.To.Add(s);
 					}
@@ -119,7 +119,7 @@ namespace Common.Helper
 
 				if (!string.IsNullOrEmpty(cc))
 				{
-					foreach (string s in cc.Replace(",", ";").Split(new[] { ';' }))
+					foreach (string s in cc.Replace(",", ";").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
 					{
 						message.CC.Add(new MailAddress(s));
 					}
@@ -131,8 +131,8 @@ namespace Common.Helper
 
 				MemoryStream memoryStream = new MemoryStream(System.IO.File.ReadAllBytes(fileName));
 				Attachment attachment = new Attachment(memoryStream, new ContentType(contentType));
-				// The attachment name is the full given path as passed in.
-				attachment.ContentDisposition.FileName = fileName;
+				// The attachment is named after the file, without its folder.
+				attachment.ContentDisposition.FileName = Path.GetFileName(fileName);
 				message.Attachments.Add(attachment);
 
 				_queue.Enqueue(message);
@@ -182,9 +182,8 @@ namespace Common.Helper
 				message.Body = body;
 				message.IsBodyHtml = false;
 
-				// The content is encoded as ASCII, so any non-ASCII characters in the log arrive
-				// as '?'.
-				MemoryStream memoryStream = new MemoryStream(Encoding.ASCII.GetBytes(attachContent));
+				// The content is encoded as UTF-8, so accented characters in the log arrive whole.
+				MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(attachContent));
 				Attachment attachment = new Attachment(memoryStream, new ContentType(contentType));
 				attachment.ContentDisposition.FileName = fileName;
 				message.Attachments.Add(attachment);

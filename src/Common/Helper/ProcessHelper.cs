@@ -38,21 +38,22 @@ namespace Common.Helper
 
                 proc.Verb = "runas";
 
-                var pr = Process.Start(proc);
-
-                if (waitTime > 0)
+                using (var pr = Process.Start(proc))
                 {
-                    if (!pr.WaitForExit(waitTime))
+                    if (waitTime > 0)
                     {
-                        pr.Kill();
-                        return false;
+                        if (!pr.WaitForExit(waitTime))
+                        {
+                            pr.Kill();
+                            return false;
+                        }
                     }
+                    else
+                    {
+                        pr.WaitForExit();
+                    }
+                    return true;
                 }
-                else
-                {
-                    pr.WaitForExit();
-                }
-                return true;
             }
             catch (Exception ex)
             {
@@ -93,21 +94,23 @@ namespace Common.Helper
 
                 proc.Arguments = param;
 
-                var pr = Process.Start(proc);
-                pr.ErrorDataReceived += ExeProcess_ErrorDataReceived;
-                if (waitTime > 0)
+                using (var pr = Process.Start(proc))
                 {
-                    if (!pr.WaitForExit(waitTime))
+                    pr.ErrorDataReceived += ExeProcess_ErrorDataReceived;
+                    if (waitTime > 0)
                     {
-                        pr.Kill();
-                        return false;
+                        if (!pr.WaitForExit(waitTime))
+                        {
+                            pr.Kill();
+                            return false;
+                        }
                     }
+                    else
+                    {
+                        pr.WaitForExit();
+                    }
+                    return true;
                 }
-                else
-                {
-                    pr.WaitForExit();
-                }
-                return true;
             }
             catch (Exception ex)
             {

@@ -43,6 +43,12 @@ namespace Common.Helper
         private volatile bool _isAsync;
 
         /// <summary>
+        /// Raised by every Start, so workers of an earlier Start end even when a new one follows
+        /// a Stop before they looked at _continue.
+        /// </summary>
+        private volatile int _generation;
+
+        /// <summary>
         /// Gets the wait next.
         /// </summary>
         public int WaitNext { get { return (int)_waitNext.TotalMilliseconds; } }
@@ -196,7 +202,9 @@ namespace Common.Helper
 
             if (_isRunning) return;
 
+            _isRunning = true;
             _continue = true;
+            _generation++;
             for (int i = 0; i < Instances; i++)
             {
                 start(i);
@@ -212,7 +220,7 @@ namespace Common.Helper
             _continue = false;
             _isRunning = false;
 
-            _queues.Clear();
+            Clear();
         }
 
         /// <summary>
@@ -233,9 +241,10 @@ namespace Common.Helper
         {
             var oldStatus = _paused;
             _paused = true;
+            // Each queue is emptied in place, so Enqueue and Count never see the list change.
             for (int i = 0; i < Instances; i++)
             {
-                _queues[i] = new ConcurrentQueue<T>();
+                while (_queues[i].TryDequeue(out _)) { }
             }
             _paused = oldStatus;
         }
@@ -246,9 +255,10 @@ namespace Common.Helper
         /// <param name="i">The i.</param>
         private void start(int i)
         {
+            int generation = _generation;
             Task.Run(() =>
             {
-                while (_continue)
+                while (_continue && generation == _generation)
                 {
                     _isRunning = true;
                     try
@@ -261,7 +271,15 @@ namespace Common.Helper
                             {
                                 Task.Run(() => 
                                 {
-                                    OnDequeue?.Invoke(this, new DequeueEventArgs<T>(data));
+                                    try
+                                    {
+                                        OnDequeue?.Invoke(this, new DequeueEventArgs<T>(data));
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        Logger.Error(ex);
+                                        OnDequeueError?.Invoke(this, new DequeueErrorEventArgs(ex));
+                                    }
                                 });
                             }
                             else
@@ -281,7 +299,7 @@ namespace Common.Helper
                         Thread.Sleep(WaitNext);
                     }
                 }
-                _isRunning = false;
+                if (generation == _generation) _isRunning = false;
             });
         }
 

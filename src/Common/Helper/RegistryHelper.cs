@@ -62,14 +62,18 @@ namespace Common.Helper
 
                 if (registryKey != null)
                 {
-                    foreach (var item in properties)
+                    // The key is closed on a failed write too.
+                    using (registryKey)
                     {
-                        // Every value is written as a string (REG_SZ). A null value throws and
-                        // returns false after earlier entries were already written.
-                        registryKey.SetValue(item.Key, item.Value.ToString());
-                    }
+                        foreach (var item in properties)
+                        {
+                            // Every value is written as a string (REG_SZ). A null value throws and
+                            // returns false after earlier entries were already written.
+                            registryKey.SetValue(item.Key, item.Value.ToString());
+                        }
 
-                    registryKey.Close();
+                        registryKey.Close();
+                    }
                 }
 
                 return true;

@@ -52,12 +52,13 @@ namespace Common.Helper
         /// </summary>
         public void StartChecking()
         {
-            if (_isChecking) return;
+            // A loop still running after StopChecking goes on; only one loop runs at a time.
             _continueCheck = true;
+            if (_isChecking) return;
+            _isChecking = true;
 
             Task.Run(() =>
             {
-                _isChecking = true;
                 var checkOneTime = true;
 
                 while (_continueCheck)
@@ -77,12 +78,13 @@ namespace Common.Helper
                                 case ServiceControllerStatus.Running:
 
                                     // Only on the first pass is a running service stopped and
-                                    // awaited, so the next pass starts it again: one restart per
-                                    // supervision session.
+                                    // awaited for at most WaitMS, so the next pass starts it again:
+                                    // one restart per supervision session.
                                     if (checkOneTime)
                                     {
                                         s.Stop();
-                                        while (ServiceController.GetServices().FirstOrDefault(sc => sc.ServiceName.Equals(ServiceName)).Status != ServiceControllerStatus.Stopped)
+                                        var stopWatch = Stopwatch.StartNew();
+                                        while (ServiceController.GetServices().FirstOrDefault(sc => sc.ServiceName.Equals(ServiceName)).Status != ServiceControllerStatus.Stopped && stopWatch.ElapsedMilliseconds < WaitMS)
                                         {
                                             Thread.Sleep(100);
                                         }
@@ -184,13 +186,18 @@ namespace Common.Helper
                 UseShellExecute = false
             };
 
-            var shellProcess = new Process() { StartInfo = processInfo };
+            using (var shellProcess = new Process() { StartInfo = processInfo })
+            {
+                shellProcess.Start();
+                // A failed registration, for example without administrative rights, ends here
+                // instead of waiting for a service that never comes.
+                shellProcess.WaitForExit();
+                if (shellProcess.ExitCode != 0) throw new InvalidOperationException("sc.exe exited with code " + shellProcess.ExitCode + ". Cannot create " + DisplayName + " service");
+            }
 
-            shellProcess.Start();
 
-
-            // sc.exe runs asynchronously, so this blocks until the service control manager lists
-            // the new service.
+            // The service control manager may list the new service a moment after sc.exe ends, so
+            // this blocks until it does.
             while (ServiceController.GetServices().FirstOrDefault(sc => sc.ServiceName.Equals(ServiceName)) == null)
             {
                 Thread.Sleep(100);

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
 using System.Text;
 
 namespace Common.Helper
@@ -10,7 +11,11 @@ namespace Common.Helper
     /// </summary>
     public static class SizeHelper<T>
     {
-        private static int SizeOfObj(Type t, object thevalue)
+        /// <summary>
+        /// seen holds the objects already measured on this walk, so a reference back to one of
+        /// them, such as a child's to its parent, is not followed again.
+        /// </summary>
+        private static int SizeOfObj(Type t, object thevalue, ObjectIDGenerator seen = null)
         {
             Type type = t;
             int result = 0;
@@ -19,7 +24,17 @@ namespace Common.Helper
                 Type underlyingType = Nullable.GetUnderlyingType(type);
                 // Nullable types are measured as their underlying type, so int? gives 4 whether or
                 // not it has a value.
-                result = Marshal.SizeOf(underlyingType ?? type);
+                try
+                {
+                    result = Marshal.SizeOf(underlyingType ?? type);
+                }
+                catch (ArgumentException)
+                {
+                    // Structs Marshal cannot size, such as DateTime or generic ones, add up their
+                    // fields.
+                    foreach (FieldInfo field in (underlyingType ?? type).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                        result += SizeOfObj(field.FieldType, thevalue == null ? null : field.GetValue(thevalue), seen);
+                }
             }
             else if (thevalue == null)
             {
@@ -38,7 +53,8 @@ namespace Common.Helper
             else if (thevalue is System.IO.Stream)
             {
                 System.IO.Stream stream = thevalue as System.IO.Stream;
-                result = (int)stream.Length;
+                // A stream that cannot seek, such as a network stream, has no length to give.
+                result = stream.CanSeek ? (int)stream.Length : 0;
             }
             else if (type.IsSerializable)
             {
@@ -59,6 +75,9 @@ namespace Common.Helper
             }
             else
             {
+                seen = seen ?? new ObjectIDGenerator();
+                seen.GetId(thevalue, out bool firstTime);
+                if (!firstTime) return 0;
                 FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic);
                 for (int i = 0; i < fields.Length; i++)
                 {
@@ -66,7 +85,7 @@ namespace Common.Helper
                     object thevalue2 = fields[i].GetValue(thevalue);
                     // Each non-public instance field adds 4 plus its own recursive size, measured
                     // by the field's declared type.
-                    result += 4 + SizeOfObj(t2, thevalue2);
+                    result += 4 + SizeOfObj(t2, thevalue2, seen);
                 }
             }
             // Last resort for anything still 0. A value Marshal cannot size stays 0.

@@ -64,15 +64,18 @@ namespace Common.Helper
 
             try
             {
-                SQLiteConnection cnn = new SQLiteConnection(_dbConnection);
-
-                cnn.Open();
-                SQLiteCommand mycommand = new SQLiteCommand(cnn);
-                mycommand.CommandText = sql;
-                SQLiteDataReader reader = mycommand.ExecuteReader();
-                dt.Load(reader);
-                reader.Close();
-                cnn.Close();
+                using (SQLiteConnection cnn = new SQLiteConnection(_dbConnection))
+                using (SQLiteCommand mycommand = new SQLiteCommand(cnn))
+                {
+                    cnn.Open();
+                    mycommand.CommandText = sql;
+                    using (SQLiteDataReader reader = mycommand.ExecuteReader())
+                    {
+                        dt.Load(reader);
+                        reader.Close();
+                    }
+                    cnn.Close();
+                }
             }
             catch (Exception e)
             {
@@ -103,12 +106,15 @@ namespace Common.Helper
 
         public string ExecuteScalar(string sql)
         {
-            var cnn = new SQLiteConnection(_dbConnection);
-            cnn.Open();
-            SQLiteCommand mycommand = new SQLiteCommand(cnn);
-            mycommand.CommandText = sql;
-            object value = mycommand.ExecuteScalar();
-            cnn.Close();
+            object value;
+            using (var cnn = new SQLiteConnection(_dbConnection))
+            using (SQLiteCommand mycommand = new SQLiteCommand(cnn))
+            {
+                cnn.Open();
+                mycommand.CommandText = sql;
+                value = mycommand.ExecuteScalar();
+                cnn.Close();
+            }
 
             // No row and a NULL value both come back as an empty string, since DBNull converts to
             // "".
@@ -121,21 +127,23 @@ namespace Common.Helper
 
         public bool ColumnExists(string table, string column)
         {
-            var cnn = new SQLiteConnection(_dbConnection);
-            cnn.Open();
-            SQLiteCommand mycommand = new SQLiteCommand(cnn);
-            mycommand.CommandText = "PRAGMA table_info(" + table + ");";
-
-            using (var dr = mycommand.ExecuteReader())
+            using (var cnn = new SQLiteConnection(_dbConnection))
+            using (SQLiteCommand mycommand = new SQLiteCommand(cnn))
             {
-                while (dr.Read())
-                {
-                    // Column names are compared case-insensitively. A table that does not exist
-                    // yields no rows and so returns false.
-                    if (dr["name"].ToString().Equals(column, StringComparison.OrdinalIgnoreCase)) return true;
-                }
+                cnn.Open();
+                mycommand.CommandText = "PRAGMA table_info(" + table + ");";
 
-                return false;
+                using (var dr = mycommand.ExecuteReader())
+                {
+                    while (dr.Read())
+                    {
+                        // Column names are compared case-insensitively. A table that does not exist
+                        // yields no rows and so returns false.
+                        if (dr["name"].ToString().Equals(column, StringComparison.OrdinalIgnoreCase)) return true;
+                    }
+
+                    return false;
+                }
             }
         }
 
@@ -252,10 +260,11 @@ namespace Common.Helper
                 foreach (DataRow table in tables.Rows)
                 {
                     string tableName = table["NAME"].ToString();
-                    this.ClearTable(tableName);
+                    if (!this.ClearTable(tableName)) return false;
 
-                    // Rows are deleted before the optional drop.
-                    if (removeTable) this.ExecuteNonQuery("DROP TABLE " + tableName);
+                    // Rows are deleted before the optional drop. SQLite's own tables, such as
+                    // sqlite_sequence, cannot be dropped and are only cleared.
+                    if (removeTable && !tableName.StartsWith("sqlite_", StringComparison.OrdinalIgnoreCase)) this.ExecuteNonQuery("DROP TABLE " + tableName);
                 }
                 return true;
             }

@@ -256,9 +256,9 @@ namespace Common.Printers
                         sVat = "".PadLeft(vatLength, ' ');
                         WriteLine(Description + sVat+ sProce);
                     }
-                    // VAT is computed on the net row amount, e.g. (10.00 − 1.00) × 0.22 = 1.98; a
-                    // null discount counts as zero.
-                    vatTot += (sRow.Price - (sRow.Discount ?? 0)) * sRow.Vat;
+                    // Prices include VAT, so the VAT is the included share of the net row amount,
+                    // e.g. (13.20 − 1.00) × 0.22 / 1.22 = 2.20; a null discount counts as zero.
+                    vatTot += (sRow.Price - (sRow.Discount ?? 0)) * sRow.Vat / (1 + sRow.Vat);
                 }
 
                 // A positive Arr is a discount, printed with a minus sign; a negative Arr is a
@@ -276,9 +276,9 @@ namespace Common.Printers
                 if (payments.TotalCash > 0)
                 {
                     WriteLine("Pagamento contante".PadRight(totalLengh, ' ') + (payments.TotalCash).ToString("0.00").PadLeft(priceLength, ' '));
-                    // The change is rounded to cents so floating error such as 0.0000001 does not
-                    // print a spurious "Resto" line.
-                    var dif = Math.Round((payments.TotalCash - payments.Total) , 2);
+                    // The change is what all tenders give beyond the total, rounded to cents so
+                    // floating error such as 0.0000001 does not print a spurious "Resto" line.
+                    var dif = Math.Round((payments.TotalCash + payments.TotalCard + payments.TotalTicket - payments.Total) , 2);
                     if (dif > 0)
                         WriteLine("Resto".PadRight(totalLengh, ' ') + (dif).ToString("0.00").PadLeft(priceLength, ' '));
                 }

@@ -39,7 +39,7 @@ namespace StandardHelper.Helper
                     var pattern = $"^{balance.Mask.ToUpper().Replace("B", "[0-9]").Replace("G", "[0-9]").Replace("U", "[0-9]").Replace("P", "[0-9]").Replace("K", "[0-9]").Replace("C", "[0-9]")}$";
                     var regGs191 = new Regex(pattern) ; //7	2670001 123451	0123	1987	00005 
 
-                    if (regGs191.Match(code).Success && balance.Mask.Contains("G"))
+                    if (regGs191.Match(code).Success && balance.Mask.ToUpper().Contains("G"))
                     {
                         if (balance.TypeOperation == Common.Enum.TypeOperation.Plu || balance.TypeOperation == Common.Enum.TypeOperation.PluAndWeight)
                         {
@@ -144,7 +144,7 @@ namespace StandardHelper.Helper
                 var pattern = $"^{balance.MaskOnBag.ToUpper().Replace("B", "[0-9]").Replace("G", "[0-9]").Replace("U", "[0-9]").Replace("P", "[0-9]").Replace("K", "[0-9]").Replace("C", "[0-9]")}$";
                 var regGs191 = new Regex(pattern); //20133100098512345800030015310987
 
-                if (regGs191.Match(code).Success && balance.MaskOnBag.Contains("G"))
+                if (regGs191.Match(code).Success && balance.MaskOnBag.ToUpper().Contains("G"))
                 {
                     if (tryGetSubCode(code, balance.MaskOnBag, 'G', out balanceGroup))
                     {

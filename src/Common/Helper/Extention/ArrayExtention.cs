@@ -6,20 +6,22 @@ namespace Common.Helper.Extention
     {
         /// <summary>
         /// isExact matches the runtime type only, excluding subclasses, and a null element throws
-        /// in that mode. Returns whether a match was found.
+        /// in that mode. Returns whether a match was found; without one outObject is default(T).
         /// </summary>
         public static bool TryGetObject<T>(this object[] objects, out T outObject, bool isExact = false)
         {
+            object found;
             if (isExact)
             {
-                outObject = (T)objects.FirstOrDefault(m => m.GetType() == typeof(T));
+                found = objects.FirstOrDefault(m => m.GetType() == typeof(T));
             }
             else
             {
-                outObject = (T)objects.FirstOrDefault(m => m is T);
+                found = objects.FirstOrDefault(m => m is T);
             }
 
-            return outObject != null;
+            outObject = found == null ? default(T) : (T)found;
+            return found != null;
         }
     }
 }

@@ -9,9 +9,8 @@ namespace Common.Helper.Extention
         {
             if (isExact)
             {
-                // isExact compares type names only, so same-named types from different namespaces
-                // also match.
-                model = (T)models.FirstOrDefault(m => m.GetType().Name == typeof(T).Name);
+                // isExact matches the runtime type only, excluding subclasses.
+                model = (T)models.FirstOrDefault(m => m.GetType() == typeof(T));
             }
             else
             {

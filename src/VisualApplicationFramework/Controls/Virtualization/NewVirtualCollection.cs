@@ -185,7 +185,7 @@ namespace VisualApplicationFramework.Controls.Virtualization
             {
                 try
                 {
-                    if (Contains(_currentIndex))
+                    if (_dictionary.ContainsKey(_currentIndex))
                         return (T)this[_currentIndex];
                     return null;
                 }
@@ -248,15 +248,16 @@ namespace VisualApplicationFramework.Controls.Virtualization
                 // the load until Clear or Refresh removes it.
                 if (!_pages.ContainsKey(pageIndex))
                 {
+                    // The null entry marks the page as requested before the fetch runs, so the
+                    // indexer returns default(T) until the rows arrive and a second read does not
+                    // request it again.
+                    lock (_dictionary) _pages.Add(pageIndex, null);
                     // Each pending load raises the counter. populatePage lowers it, and IsLoading
                     // clears only when it falls back to zero.
                     Interlocked.Increment(ref _loadingCount);
                     IsLoading = true;
                     var task = Task.Run(() =>
                     {
-                        // The null entry marks the page as requested before the fetch runs, so the
-                        // indexer returns default(T) until the rows arrive.
-                        _pages.Add(pageIndex, null);
                         loadPage(pageIndex);
                     });
                     // Blocks the calling thread for at most _pageTimeout milliseconds (10000 by
@@ -277,8 +278,13 @@ namespace VisualApplicationFramework.Controls.Virtualization
                 var page = fetchPage(pageIndex);
                 if (page != null)
                     populatePage(pageIndex, page);
-                else if (Interlocked.Decrement(ref _loadingCount) <= 0)
-                    IsLoading = false;
+                else
+                {
+                    // A failed page is forgotten, so the next read asks the provider again.
+                    lock (_dictionary) _pages.Remove(pageIndex);
+                    if (Interlocked.Decrement(ref _loadingCount) <= 0)
+                        IsLoading = false;
+                }
             }
             catch (Exception ex)
             {
@@ -345,8 +351,11 @@ namespace VisualApplicationFramework.Controls.Virtualization
                     });
                     // The page is stored here, while the indexing task may still be running, so
                     // reads can use the page before _dictionary catches up.
-                    _pages[pageIndex] = page;
+                    lock (_dictionary) _pages[pageIndex] = page;
                 }
+                // A page cleared while it loaded is dropped, and its load is over.
+                else if (Interlocked.Decrement(ref _loadingCount) <= 0)
+                    IsLoading = false;
             }
             catch (Exception ex)
             {
@@ -399,9 +408,10 @@ namespace VisualApplicationFramework.Controls.Virtualization
                 // their rows.
                 Clear(pageIndex);
                 // Marks the count stale before reloading it, so a count that changed at the source
-                // is picked up.
+                // is picked up, and tells bound views to read the rows again.
                 Count = -1;
                 loadCount();
+                FireCollectionReset();
                 requestPage(pageIndex);
             }
             catch (Exception ex)
@@ -419,6 +429,7 @@ namespace VisualApplicationFramework.Controls.Virtualization
                 Clear();
                 Count = -1;
                 loadCount();
+                FireCollectionReset();
                 requestPage(0);
             }
             catch (Exception ex)
@@ -431,7 +442,8 @@ namespace VisualApplicationFramework.Controls.Virtualization
         {
             try
             {
-                foreach (var row in _pages)
+                lock (_dictionary)
+                foreach (var row in _pages.Where(p => p.Value != null))
                 {
                     foreach (var m in row.Value)
                     {
@@ -458,7 +470,8 @@ namespace VisualApplicationFramework.Controls.Virtualization
         {
             try
             {
-                foreach (var row in _pages)
+                lock (_dictionary)
+                foreach (var row in _pages.Where(p => p.Value != null))
                 {
                     foreach (var m in row.Value)
                     {
@@ -480,6 +493,7 @@ namespace VisualApplicationFramework.Controls.Virtualization
         public void Update(int index, T obj)
         {
             // Only rows already loaded can be replaced. Other indexes are ignored.
+            lock (_dictionary)
             if (_dictionary.ContainsKey(index))
             {
                 this[index] = obj;
@@ -492,6 +506,7 @@ namespace VisualApplicationFramework.Controls.Virtualization
             try
             {
                 // The key is the absolute index; -1 when no row matches.
+                lock (_dictionary)
                 return _dictionary?.Where(v => v.Value.Equals(item))
                         .Select(s => s.Key)
                         .DefaultIfEmpty(-1).First() ?? -1;
@@ -507,9 +522,12 @@ namespace VisualApplicationFramework.Controls.Virtualization
         {
             try
             {
-                _dictionary.Clear();
-                _pages.Clear();
-                _loadedIds.Clear();
+                lock (_dictionary)
+                {
+                    _dictionary.Clear();
+                    _pages.Clear();
+                    _loadedIds.Clear();
+                }
             }
             catch (Exception ex)
             {
@@ -520,16 +538,19 @@ namespace VisualApplicationFramework.Controls.Virtualization
         {
             try
             {
-                _pages.Remove(page);
-                // Removes absolute keys page*PageSize up to page*PageSize+PageSize-1, for example
-                // 1000 to 1499 for page 2 with size 500, together with their IDs.
-                for (int i = 0; i < _pageSize; i++)
+                lock (_dictionary)
                 {
-                    int index = (i + page * this.PageSize);
-                    if (_dictionary.ContainsKey(index))
+                    _pages.Remove(page);
+                    // Removes absolute keys page*PageSize up to page*PageSize+PageSize-1, for example
+                    // 1000 to 1499 for page 2 with size 500, together with their IDs.
+                    for (int i = 0; i < _pageSize; i++)
                     {
-                        _loadedIds.Remove(_dictionary[i + page * this.PageSize].ID);
-                        _dictionary.Remove(i + page * this.PageSize);
+                        int index = (i + page * this.PageSize);
+                        if (_dictionary.ContainsKey(index))
+                        {
+                            _loadedIds.Remove(_dictionary[i + page * this.PageSize].ID);
+                            _dictionary.Remove(i + page * this.PageSize);
+                        }
                     }
                 }
             }
@@ -558,6 +579,7 @@ namespace VisualApplicationFramework.Controls.Virtualization
         {
             // Compares with the rows indexed so far, not with rows the provider has not yet
             // returned.
+            lock (_dictionary)
             return _dictionary?.ContainsValue(item) ?? false;
         }
 

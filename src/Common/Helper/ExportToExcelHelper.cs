@@ -186,12 +186,20 @@ namespace Common.Helper
         }
 
         /// <summary>
+        /// A row outside any exported sheet, made once per thread, that skipColumns writes its
+        /// headers into.
+        /// </summary>
+        [ThreadStatic]
+        private static IRow _scratchRow;
+
+        /// <summary>
         /// Returns the column after the ones that t's header takes, so a null object or an empty
         /// array leaves its columns blank and the later values stay under their headers.
         /// </summary>
         private static int skipColumns(Type t, IEnumerable<KeyString> listPropertySelected, int level, int startColumn)
         {
-            return writeHeader(t, null, new XSSFWorkbook().CreateSheet().CreateRow(0), listPropertySelected, level, startColumn);
+            if (_scratchRow == null) _scratchRow = new XSSFWorkbook().CreateSheet().CreateRow(0);
+            return writeHeader(t, null, _scratchRow, listPropertySelected, level, startColumn);
         }
         /// <summary>
         /// Writes one record's selected values into row, walking properties in the same order as

@@ -186,7 +186,7 @@ namespace VisualApplicationFramework.Controls.Virtualization
                 try
                 {
                     if (_dictionary.ContainsKey(_currentIndex))
-                        return (T)this[_currentIndex];
+                        return this[_currentIndex];
                     return null;
                 }
                 catch (Exception ex)
@@ -302,8 +302,7 @@ namespace VisualApplicationFramework.Controls.Virtualization
                 int start = pageIndex * PageSize;
                 int count = PageSize;
 
-                var ret = ItemsProvider.FetchRange(start, count);
-                return ret;
+                return ItemsProvider.FetchRange(start, count);
             }
             catch (Exception ex)
             {
@@ -443,13 +442,12 @@ namespace VisualApplicationFramework.Controls.Virtualization
             try
             {
                 lock (_dictionary)
-                foreach (var row in _pages.Where(p => p.Value != null))
+                foreach (var page in _pages.Where(p => p.Value != null))
                 {
-                    foreach (var m in row.Value)
+                    foreach (var item in page.Value)
                     {
                         // Only rows already loaded are changed. Pages not yet fetched arrive with
                         // whatever selection the provider gives them.
-                        var item = (Common.Model.Models)m;
                         if (item != null)
                         {
                             item.Selected = true;
@@ -471,11 +469,10 @@ namespace VisualApplicationFramework.Controls.Virtualization
             try
             {
                 lock (_dictionary)
-                foreach (var row in _pages.Where(p => p.Value != null))
+                foreach (var page in _pages.Where(p => p.Value != null))
                 {
-                    foreach (var m in row.Value)
+                    foreach (var item in page.Value)
                     {
-                        var item = (Common.Model.Models)m;
                         if (item != null)
                         {
                             item.Selected = false;
@@ -545,11 +542,11 @@ namespace VisualApplicationFramework.Controls.Virtualization
                     // 1000 to 1499 for page 2 with size 500, together with their IDs.
                     for (int i = 0; i < _pageSize; i++)
                     {
-                        int index = (i + page * this.PageSize);
+                        int index = i + page * this.PageSize;
                         if (_dictionary.ContainsKey(index))
                         {
-                            _loadedIds.Remove(_dictionary[i + page * this.PageSize].ID);
-                            _dictionary.Remove(i + page * this.PageSize);
+                            _loadedIds.Remove(_dictionary[index].ID);
+                            _dictionary.Remove(index);
                         }
                     }
                 }

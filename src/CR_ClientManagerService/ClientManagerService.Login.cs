@@ -19,8 +19,8 @@ namespace CR_ClientManagerService
             {
                 // The login carries the local IP, client version and current subscription id so
                 // the server can tie the session to this event stream.
-                var iPAddressAdapter = NetHelper.GetLocalIPAddress();
-                LoginRequest loginRequest = new LoginRequest(Username, Password, CurrClientVersion.ToString(), ClientEvents?.SubscriptionId, iPAddressAdapter, ClientType.Desktop);
+                var localIpAddress = NetHelper.GetLocalIPAddress();
+                LoginRequest loginRequest = new LoginRequest(Username, Password, CurrClientVersion.ToString(), ClientEvents?.SubscriptionId, localIpAddress, ClientType.Desktop);
                 LoginResponse loginResponse = EncryptedClient.Post(loginRequest);
 
                 // Login replaces the symmetric key, so messages encrypted with the old key will

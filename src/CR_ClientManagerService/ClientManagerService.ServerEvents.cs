@@ -155,10 +155,10 @@ namespace CR_ClientManagerService
                                 PublicKey = ClientEvents.ServiceClient.Get<string>(new GetPublicKey());
                                 GlobalProperty.Instance().PublicKey = PublicKey;
                                 EncryptedClient = ClientEvents.ServiceClient;
-                                var loginr = Login();
-                                if (loginr.Result)
+                                var loginResponse = Login();
+                                if (loginResponse.Result)
                                 {
-                                    GlobalProperty.Instance().Token = loginr.Token;
+                                    GlobalProperty.Instance().Token = loginResponse.Token;
                                 }
                                 res = EncryptedClient.Post(new HeartbeatRequest(GlobalProperty.Instance().User, ClientEvents.SubscriptionId, true));
                                 tryRec = 0;

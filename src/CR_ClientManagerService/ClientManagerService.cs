@@ -39,16 +39,16 @@ namespace CR_ClientManagerService
                 Password = password;
                 // "host:port" splits into address and port; an explicit port argument wins over
                 // the one in the host string, and the configured port is the last fallback.
-                var host1 = host.Split(new char[] { ':' });
-                IpAddress = host1[0];
+                var hostParts = host.Split(new char[] { ':' });
+                IpAddress = hostParts[0];
 
                 if (port.HasValue)
                 {
                     Port = port.ToString();
                 }
-                else if (host1.Length > 1)
+                else if (hostParts.Length > 1)
                 {
-                    Port = host1[1];
+                    Port = hostParts[1];
                 }
                 else
                 {

@@ -58,11 +58,11 @@ namespace Common.FunctionsHelper
                 // Scans the call stack for any method whose name contains "start",
                 // case-insensitively; only then is the function treated as running in server
                 // context.
-                var st2 = new StackTrace(); //whoCallMe
-                var currStack = st2.GetFrames();
-                foreach (var strace in currStack)
+                var stackTrace = new StackTrace(); //whoCallMe
+                var currStack = stackTrace.GetFrames();
+                foreach (var frame in currStack)
                 {
-                    var m = strace.GetMethod();
+                    var m = frame.GetMethod();
                     if (m != null && m.Name.ToLower().Contains("start"))
                     {
                         IsOnServerContext = true;

@@ -34,10 +34,10 @@ namespace Common.FunctionsHelper
             
             // The first content is put ahead of the extra ones, so Models[0] is always the
             // required content argument.
-            List<Models> idleUnits = new List<Models>(contents);
-            idleUnits.Insert(0, content);
+            List<Models> models = new List<Models>(contents);
+            models.Insert(0, content);
 
-            this.Models = idleUnits.ToArray();
+            this.Models = models.ToArray();
         }
 
         public MsgModels(IServerFunction sender, MsgType msgType, MsgSubType msgSubType, params Models[] models)

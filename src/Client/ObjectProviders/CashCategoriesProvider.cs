@@ -56,7 +56,7 @@ namespace Client.ObjectProviders
                     filter.ItemsPerPage = count;
                     // Integer division turns a row offset into a page number, e.g. startIndex 200
                     // with count 50 gives page 4; a count of zero throws and yields an empty list.
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetCashCategories(filter);
                     return result.ToList();
                 }

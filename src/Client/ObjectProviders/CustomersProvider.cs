@@ -55,7 +55,7 @@ namespace Client.ObjectProviders
                 if (filter != null)
                 {
                     filter.ItemsPerPage = count;
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetCustomers(filter);
                     return result.ToList();
                 }

@@ -56,7 +56,7 @@ namespace Client.ObjectProviders
                     filter.ItemsPerPage = count;
                     // Division by count fails when count is zero, and the catch then returns an
                     // empty page.
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetDepartments(filter);
                     return result.ToList();
                 }

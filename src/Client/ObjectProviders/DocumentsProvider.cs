@@ -54,7 +54,7 @@ namespace Client.ObjectProviders
                 if (filter != null)
                 {
                     filter.ItemsPerPage = count;
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetDocuments(filter);
                     // Rows come from the DocumentsModels collection inside the returned wrapper.
                     return result.DocumentsModels.ToList();

@@ -56,7 +56,7 @@ namespace Client.ObjectProviders
                     filter.ItemsPerPage = count;
                     // Page index is startIndex / count, e.g. offset 300 with count 100 requests
                     // page 3.
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetGiftCards(filter);
                     return result.GiftCardsModels.ToList();
                 }

@@ -56,7 +56,7 @@ namespace Client.ObjectProviders
                     filter.ItemsPerPage = count;
                     // Paging depends on startIndex being a multiple of count; otherwise earlier
                     // rows are returned again.
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetGroups(filter);
                     return result.ToList();
                 }

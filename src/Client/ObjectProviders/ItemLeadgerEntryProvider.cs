@@ -54,7 +54,7 @@ namespace Client.ObjectProviders
                 if (filter != null)
                 {
                     filter.ItemsPerPage = count;
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     // The page and size written just above travel to the service inside this
                     // filter.
                     var result = _service.GetItemLeadgerEntry(filter);

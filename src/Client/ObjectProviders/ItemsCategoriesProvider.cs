@@ -56,7 +56,7 @@ namespace Client.ObjectProviders
                     filter.ItemsPerPage = count;
                     // Page number is the truncated quotient, e.g. startIndex 75 with count 30
                     // gives page 2, starting at row 60.
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetItemCategories(filter);
                     return result.ToList();
                 }

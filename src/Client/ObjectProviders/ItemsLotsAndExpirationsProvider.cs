@@ -53,7 +53,7 @@ namespace Client.ObjectProviders
                 if (filter != null)
                 {
                     filter.ItemsPerPage = count;
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetItemLotsAndExpirations(filter);
                     // Rows are read from LotsAndExpirationModels on the returned object.
                     return result.LotsAndExpirationModels.ToList();

@@ -54,7 +54,7 @@ namespace Client.ObjectProviders
                 {
                     filter.ItemsPerPage = count;
                     // With a page size of 40, startIndex 120 maps to page 3.
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetItems(filter);
                     return result.ItemModels.ToList();
                 }

@@ -56,7 +56,7 @@ namespace Client.ObjectProviders
                     filter.ItemsPerPage = count;
                     // Page number is startIndex divided by count, e.g. 0 to 24 with count 25 all
                     // map to page 0.
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetRestaurantHalls(filter);
                     return result.ToList();
                 }

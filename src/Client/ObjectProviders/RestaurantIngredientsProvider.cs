@@ -56,7 +56,7 @@ namespace Client.ObjectProviders
                     filter.ItemsPerPage = count;
                     // Offsets that are not a multiple of count round down, so startIndex 130 with
                     // count 50 reloads page 2 from row 100.
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetRestaurantIngredients(filter);
                     return result.ToList();
                 }

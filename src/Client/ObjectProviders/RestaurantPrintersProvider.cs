@@ -56,7 +56,7 @@ namespace Client.ObjectProviders
                     // Page size and page number are written into the shared filter object itself,
                     // so the latest range request overwrites them.
                     filter.ItemsPerPage = count;
-                    filter.CurrentPage = (int)(startIndex / count);
+                    filter.CurrentPage = startIndex / count;
                     var result = _service.GetRestaurantPrinters(filter);
                     return result.ToList();
                 }

@@ -32,10 +32,10 @@ namespace Client.ObjectProviders
                 var filter = _getFilter?.Invoke();
                 // A null or differently typed filter yields a count of 0 and leaves the stored
                 // filter unchanged.
-                if (filter is AccountingAccountFilter ubbFilter)
+                if (filter is AccountingAccountFilter accountingAccountFilter)
                 {
-                    _filter = ubbFilter;
-                    return _service.GetAccountingAccountsCount(ubbFilter);
+                    _filter = accountingAccountFilter;
+                    return _service.GetAccountingAccountsCount(accountingAccountFilter);
                 }
                 return 0;
             }

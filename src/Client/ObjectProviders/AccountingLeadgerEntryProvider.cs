@@ -32,10 +32,10 @@ namespace Client.ObjectProviders
                 var filter = _getFilter?.Invoke();
                 // Any filter that is not an AccountingLeadgerEntryFilter gives 0 and keeps the
                 // previously stored filter.
-                if (filter is AccountingLeadgerEntryFilter ubbFilter)
+                if (filter is AccountingLeadgerEntryFilter accountingLeadgerEntryFilter)
                 {
-                    _filter = ubbFilter;
-                    return _service.GetAccountingLeadgerEntryCount(ubbFilter);
+                    _filter = accountingLeadgerEntryFilter;
+                    return _service.GetAccountingLeadgerEntryCount(accountingLeadgerEntryFilter);
                 }
                 return 0;
             }

@@ -32,10 +32,10 @@ namespace Client.ObjectProviders
                 var filter = _getFilter?.Invoke();
                 // A missing or wrongly typed filter yields 0 and leaves the stored filter as it
                 // was.
-                if (filter is BalancesFilter ubbFilter)
+                if (filter is BalancesFilter balancesFilter)
                 {
-                    _filter = ubbFilter;
-                    return _service.GetBalancesCount(ubbFilter);
+                    _filter = balancesFilter;
+                    return _service.GetBalancesCount(balancesFilter);
                 }
                 return 0;
             }

@@ -30,12 +30,12 @@ namespace Client.ObjectProviders
             try
             {
                 var filter = _getFilter?.Invoke();
-                if (filter is CashBarrierFilter ubbFilter)
+                if (filter is CashBarrierFilter cashBarrierFilter)
                 {
-                    _filter = ubbFilter;
+                    _filter = cashBarrierFilter;
                     // The service count call returns an object here, and its Count is read; a null
                     // result throws and gives 0.
-                    return _service.GetCashBarriersCount(ubbFilter).Count;
+                    return _service.GetCashBarriersCount(cashBarrierFilter).Count;
                 }
                 return 0;
             }

@@ -33,10 +33,10 @@ namespace Client.ObjectProviders
                 // no pages.
                 var filter = _getFilter?.Invoke();
 
-                if (filter is RestaurantKitchenDevicesFilter rwdFilter)
+                if (filter is RestaurantKitchenDevicesFilter restaurantKitchenDevicesFilter)
                 {
-                    _filter = rwdFilter;
-                    return _service.GetRestaurantKitchenDevicesCount(rwdFilter);
+                    _filter = restaurantKitchenDevicesFilter;
+                    return _service.GetRestaurantKitchenDevicesCount(restaurantKitchenDevicesFilter);
                 }
                 return 0;
             }

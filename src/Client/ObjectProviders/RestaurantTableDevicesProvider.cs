@@ -33,10 +33,10 @@ namespace Client.ObjectProviders
                 // empty list.
                 var filter = _getFilter?.Invoke();
 
-                if (filter is RestaurantTableDevicesFilter rwdFilter)
+                if (filter is RestaurantTableDevicesFilter restaurantTableDevicesFilter)
                 {
-                    _filter = rwdFilter;
-                    return _service.GetRestaurantTableDevicesCount(rwdFilter);
+                    _filter = restaurantTableDevicesFilter;
+                    return _service.GetRestaurantTableDevicesCount(restaurantTableDevicesFilter);
                 }
                 return 0;
             }

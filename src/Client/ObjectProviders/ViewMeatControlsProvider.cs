@@ -32,10 +32,10 @@ namespace Client.ObjectProviders
                 // Null from the delegate or a filter of another type reports zero records.
                 var filter = _getFilter?.Invoke();
 
-                if (filter is ViewMeatControlFilter vatFilter)
+                if (filter is ViewMeatControlFilter viewMeatControlFilter)
                 {
-                    _filter = vatFilter;
-                    return _service.GetViewMeatControlsCount(vatFilter);
+                    _filter = viewMeatControlFilter;
+                    return _service.GetViewMeatControlsCount(viewMeatControlFilter);
                 }
                 return 0;
             }

@@ -32,10 +32,10 @@ namespace Client.ObjectProviders
                 // No delegate or a non-WarehouseFilter result gives a count of zero.
                 var filter = _getFilter?.Invoke();
 
-                if (filter is WarehouseFilter vatFilter)
+                if (filter is WarehouseFilter warehouseFilter)
                 {
-                    _filter = vatFilter;
-                    return _service.GetWarehousesCount(vatFilter);
+                    _filter = warehouseFilter;
+                    return _service.GetWarehousesCount(warehouseFilter);
                 }
                 return 0;
             }

@@ -21,8 +21,8 @@ namespace Client.Services
             {
                 // Sends the same request as GetVariantsCount; only the method name written to the
                 // log differs.
-                GetItemVariantCountResponse o = _service.EncryptedClient.Post<GetItemVariantCountResponse>(new GetItemVariantCountRequest(filter));
-                return o.Count;
+                GetItemVariantCountResponse response = _service.EncryptedClient.Post<GetItemVariantCountResponse>(new GetItemVariantCountRequest(filter));
+                return response.Count;
             }
             catch (Exception ex)
             {
@@ -39,8 +39,8 @@ namespace Client.Services
         {
             try
             {
-                GetItemVariantResponse o = _service.EncryptedClient.Post<GetItemVariantResponse>(new GetItemVariantRequest(listId));
-                return o;
+                GetItemVariantResponse response = _service.EncryptedClient.Post<GetItemVariantResponse>(new GetItemVariantRequest(listId));
+                return response;
             }
             catch (Exception ex)
             {
@@ -56,8 +56,8 @@ namespace Client.Services
         {
             try
             {
-                GetItemVariantCountResponse o = _service.EncryptedClient.Post<GetItemVariantCountResponse>(new GetItemVariantCountRequest(filter));
-                return o.Count;
+                GetItemVariantCountResponse response = _service.EncryptedClient.Post<GetItemVariantCountResponse>(new GetItemVariantCountRequest(filter));
+                return response.Count;
             }
             catch (Exception ex)
             {
@@ -70,8 +70,8 @@ namespace Client.Services
         {
             try
             {
-                AddOrUpdateItemVariantResponse o = _service.EncryptedClient.Post<AddOrUpdateItemVariantResponse>(new AddOrUpdateItemVariantRequest(model));
-                return o;
+                AddOrUpdateItemVariantResponse response = _service.EncryptedClient.Post<AddOrUpdateItemVariantResponse>(new AddOrUpdateItemVariantRequest(model));
+                return response;
             }
             catch (Exception ex)
             {
@@ -87,8 +87,8 @@ namespace Client.Services
         {
             try
             {
-                DeleteItemVariantsResponse o = _service.EncryptedClient.Post<DeleteItemVariantsResponse>(new DeleteItemVariantsRequest(models));
-                return o;
+                DeleteItemVariantsResponse response = _service.EncryptedClient.Post<DeleteItemVariantsResponse>(new DeleteItemVariantsRequest(models));
+                return response;
             }
             catch (Exception ex)
             {

@@ -35,11 +35,11 @@ namespace Client.Services
         /// Returns the whole response or null on failure. Callers must null-check before reading
         /// any member.
         /// </summary>
-        public GetItemVariantResponse GetItemVariant(long listId)
+        public GetItemVariantResponse GetItemVariant(long id)
         {
             try
             {
-                GetItemVariantResponse response = _service.EncryptedClient.Post<GetItemVariantResponse>(new GetItemVariantRequest(listId));
+                GetItemVariantResponse response = _service.EncryptedClient.Post<GetItemVariantResponse>(new GetItemVariantRequest(id));
                 return response;
             }
             catch (Exception ex)

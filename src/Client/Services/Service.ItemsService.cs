@@ -379,11 +379,11 @@ namespace Client.Services
             }
         }
 
-        public bool ImportBarcodes(BarcodeImportModel itemModel)
+        public bool ImportBarcodes(BarcodeImportModel barcodeImportModel)
         {
             try
             {
-                return _service.EncryptedClient.Post(new ImportBarcodesRequest(itemModel)).Result;
+                return _service.EncryptedClient.Post(new ImportBarcodesRequest(barcodeImportModel)).Result;
             }
             catch (Exception ex)
             {

@@ -15,14 +15,13 @@ namespace Client.Services
         #region [Numeration]
 
         /// <summary>
-        /// The request is always built with true as its second argument; callers cannot set it. The
-        /// parameter name does not limit which numeration type is sent.
+        /// The request is always built with true as its second argument; callers cannot set it.
         /// </summary>
-        public GetDefaultNumerationDefaultResponse GetDefaultNumerationDefault(NumerationType custInvoice)
+        public GetDefaultNumerationDefaultResponse GetDefaultNumerationDefault(NumerationType numerationType)
         {
             try
             {
-                GetDefaultNumerationDefaultResponse res = _service.EncryptedClient.Post<GetDefaultNumerationDefaultResponse>(new GetDefaultNumerationDefaultRequest(custInvoice, true));
+                GetDefaultNumerationDefaultResponse res = _service.EncryptedClient.Post<GetDefaultNumerationDefaultResponse>(new GetDefaultNumerationDefaultRequest(numerationType, true));
                 return res;
             }
             catch (Exception ex)
@@ -101,11 +100,11 @@ namespace Client.Services
         /// a failure can produce a different outcome from the server, since it is sent again as a
         /// fresh request.
         /// </summary>
-        public TakeNumerationResponse TakeItemPrefix(NumerationsModel itemPrefixModels)
+        public TakeNumerationResponse TakeItemPrefix(NumerationsModel itemPrefixModel)
         {
             try
             {
-                TakeNumerationResponse res = _service.EncryptedClient.Post<TakeNumerationResponse>(new TakeNumerationRequest(itemPrefixModels, true));
+                TakeNumerationResponse res = _service.EncryptedClient.Post<TakeNumerationResponse>(new TakeNumerationRequest(itemPrefixModel, true));
                 return res;
             }
             catch (Exception ex)

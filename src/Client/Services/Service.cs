@@ -447,7 +447,7 @@ namespace Client.Services
             {
                 // Takes no arguments; what gets closed is decided on the server. Null on failure.
                 var response = _service.EncryptedClient.Post(new DailyClosingRequest());
-                return response; ;
+                return response;
             }
             catch (Exception ex)
             {
@@ -461,7 +461,7 @@ namespace Client.Services
             try
             {
                 // Unlike its neighbours, a failure here does not return null.
-                var response = _service.EncryptedClient.Post(new ReImportDailySellRequest(date)); ;
+                var response = _service.EncryptedClient.Post(new ReImportDailySellRequest(date));
                 return response;
             }
             catch (Exception ex)

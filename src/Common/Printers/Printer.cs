@@ -298,7 +298,7 @@ namespace Common.Printers
                 WriteLine(DateTime.Now.ToString("G"));
                 // The setting is read as an int and widened to long; it prints without zero
                 // padding, unlike the two four-digit parts of the key.
-                long fiscalProgresiveSetting = (int)GlobalProperties.GlobalPropertyCash.Instance().GetSetting<int>(StandardHelper.Enum.CashSetting.fiscal_progresive);
+                long fiscalProgresiveSetting = GlobalProperties.GlobalPropertyCash.Instance().GetSetting<int>(StandardHelper.Enum.CashSetting.fiscal_progresive);
                 var fiscalCode = GlobalProperties.GlobalPropertyCash.Instance().GetSetting<string>(StandardHelper.Enum.CashSetting.fiscal_code);
                 
                 var newProgTicket = GlobalProperties.GlobalPropertyCash.Instance().GetSetting<int>(StandardHelper.Enum.CashSetting.current_ticket_number) + 1;
@@ -429,7 +429,7 @@ namespace Common.Printers
             }
             LineFeed();
             WriteLine(DateTime.Now.ToString("G"));
-            long fiscalProgresiveSetting = (int)GlobalProperties.GlobalPropertyCash.Instance().GetSetting<int>(StandardHelper.Enum.CashSetting.fiscal_progresive);
+            long fiscalProgresiveSetting = GlobalProperties.GlobalPropertyCash.Instance().GetSetting<int>(StandardHelper.Enum.CashSetting.fiscal_progresive);
             var fiscalCode = GlobalProperties.GlobalPropertyCash.Instance().GetSetting<string>(StandardHelper.Enum.CashSetting.fiscal_code);
             // Only tickets get a document number; otherwise the key stays as it was, "" for a
             // single copy.

@@ -47,8 +47,7 @@ namespace Common.Helper.Extention
                 if (value == null) return null;
                 else if (value is DateTime)
                 {
-                    var date = ((DateTime)value);
-                    return date.Ticks;
+                    return ((DateTime)value).Ticks;
                 }
                 return Convert.ToInt64(value);
             }

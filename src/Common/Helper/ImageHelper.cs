@@ -3,7 +3,7 @@ using System.IO;
 using System.Management;
 using System.Windows.Media.Imaging;
 using System.Drawing.Imaging;
-using ExtCore = System.Windows.Media;
+using Media = System.Windows.Media;
 using System.Runtime.ExceptionServices;
 using Logger = Common.Helper.Logger;
 
@@ -126,7 +126,7 @@ namespace Common.Helper
         /// Returns null when imageSource is not a BitmapSource. A passed-in encoder gets a frame
         /// added, so it should not be reused across calls.
         /// </summary>
-        public static byte[] ToByteArray(ExtCore.ImageSource imageSource, BitmapEncoder encoder = null)
+        public static byte[] ToByteArray(Media.ImageSource imageSource, BitmapEncoder encoder = null)
         {
             if (encoder == null)
                 encoder = new JpegBitmapEncoder();
@@ -188,7 +188,7 @@ namespace Common.Helper
             }
         }
 
-        public static void SaveImage(ExtCore.ImageSource imageSource, string path)
+        public static void SaveImage(Media.ImageSource imageSource, string path)
         {
             saveImage(ToByteArray(imageSource), path);
         }
@@ -343,13 +343,13 @@ namespace Common.Helper
             return newImg;
         }
 
-        public static ExtCore.Imaging.BitmapSource ToBitmapSource(byte[] image)
+        public static Media.Imaging.BitmapSource ToBitmapSource(byte[] image)
         {
             if (image == null) return null;
-            return (ExtCore.Imaging.BitmapSource)new ExtCore.ImageSourceConverter().ConvertFrom(image);
+            return (Media.Imaging.BitmapSource)new Media.ImageSourceConverter().ConvertFrom(image);
         }
 
-        public static ExtCore.Imaging.BitmapSource ToBitmapSource(System.Drawing.Image image)
+        public static Media.Imaging.BitmapSource ToBitmapSource(System.Drawing.Image image)
         {
             using (var memory = new MemoryStream())
             {
@@ -400,7 +400,7 @@ namespace Common.Helper
             }
         }
 
-        public static string ToBase64(ExtCore.Imaging.BitmapSource image)
+        public static string ToBase64(Media.Imaging.BitmapSource image)
         {
             if (image == null) return null;
 

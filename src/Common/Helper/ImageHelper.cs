@@ -233,21 +233,21 @@ namespace Common.Helper
         {
             if (image == null || image.Length == 0) return;
 
-            BitmapImage image1 = new BitmapImage();
+            BitmapImage bitmapImage = new BitmapImage();
             using (MemoryStream memStream = new MemoryStream(image))
             {
                 memStream.Position = 0;
-                image1.BeginInit();
-                image1.CreateOptions = BitmapCreateOptions.PreservePixelFormat;
-                image1.CacheOption = BitmapCacheOption.OnLoad;
-                image1.UriSource = null;
-                image1.StreamSource = memStream;
-                image1.EndInit();
+                bitmapImage.BeginInit();
+                bitmapImage.CreateOptions = BitmapCreateOptions.PreservePixelFormat;
+                bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
+                bitmapImage.UriSource = null;
+                bitmapImage.StreamSource = memStream;
+                bitmapImage.EndInit();
             }
-            image1.Freeze();
+            bitmapImage.Freeze();
 
             JpegBitmapEncoder jpgEncoder = new JpegBitmapEncoder();
-            jpgEncoder.Frames.Add(BitmapFrame.Create(image1));
+            jpgEncoder.Frames.Add(BitmapFrame.Create(bitmapImage));
 
             using (FileStream fileStream = new FileStream(path, FileMode.Create))
             {

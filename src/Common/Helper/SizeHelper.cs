@@ -60,13 +60,13 @@ namespace Common.Helper
             {
                 try
                 {
-                    using (System.IO.Stream stream2 = new System.IO.MemoryStream())
+                    using (System.IO.Stream memoryStream = new System.IO.MemoryStream())
                     {
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                        binaryFormatter.Serialize(stream2, thevalue);
+                        binaryFormatter.Serialize(memoryStream, thevalue);
                         // Uses the length of the binary-formatter payload, headers included. A
                         // serialization failure leaves 0.
-                        result = (int)stream2.Length;
+                        result = (int)memoryStream.Length;
                     }
                 }
                 catch
@@ -81,11 +81,11 @@ namespace Common.Helper
                 FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic);
                 for (int i = 0; i < fields.Length; i++)
                 {
-                    Type t2 = fields[i].FieldType;
-                    object thevalue2 = fields[i].GetValue(thevalue);
+                    Type fieldType = fields[i].FieldType;
+                    object fieldValue = fields[i].GetValue(thevalue);
                     // Each non-public instance field adds 4 plus its own recursive size, measured
                     // by the field's declared type.
-                    result += 4 + SizeOfObj(t2, thevalue2, seen);
+                    result += 4 + SizeOfObj(fieldType, fieldValue, seen);
                 }
             }
             // Last resort for anything still 0. A value Marshal cannot size stays 0.

@@ -28,8 +28,8 @@ namespace Common.Helper
                     case DeviceImportType.Carlo: 
                     case DeviceImportType.Datalogic_Italy:
                     case DeviceImportType.Datalogic_Spain:
-                        string[] rows = row.Split('|');
-                        barcode = rows[0];
+                        string[] fields = row.Split('|');
+                        barcode = fields[0];
                         break;
 
                     case DeviceImportType.Metal_PDT:
@@ -89,8 +89,8 @@ namespace Common.Helper
                     case DeviceImportType.Carlo:
                     case DeviceImportType.Datalogic_Italy:
                     case DeviceImportType.Datalogic_Spain:
-                        string[] rows = row.Split('|');
-                        quantity = rows?[1].ToIntOrNull() ?? 1;
+                        string[] fields = row.Split('|');
+                        quantity = fields?[1].ToIntOrNull() ?? 1;
                         break;
 
                     case DeviceImportType.Metal_PDT:
@@ -100,8 +100,8 @@ namespace Common.Helper
                         }
                         else
                         {
-                            string[] rows1 = row.Split(',');
-                            quantity = rows1?[1].ToIntOrNull() ?? 1;
+                            string[] commaFields = row.Split(',');
+                            quantity = commaFields?[1].ToIntOrNull() ?? 1;
                         }
 
                         break;

@@ -509,17 +509,17 @@ namespace Common.Helper
         {
             try
             {
-                var login = "";
+                var contentType = "";
 
                 var checksum = Md5Helper.CreateMD5(query + "cyneren").ToLower();
-                var postdata = "";
+                var auth = "";
                 var resTimeout = 60000;
                 var resMethod = "POST";
 
                 url = url.Replace("{checksum}", checksum);
 
                 var res = "";
-                HttpsHelper.HttpsRequest(url, resMethod, resTimeout, postdata, login, query, out res);
+                HttpsHelper.HttpsRequest(url, resMethod, resTimeout, auth, contentType, query, out res);
                 return res;
             }
             catch (Exception e)

@@ -17,11 +17,11 @@ namespace Common.Helper
                 {
                     // If a task with this name already exists, only its action is replaced. Its
                     // triggers, settings and principal stay as registered.
-                    var currentTaskList = ts.GetTask(taskName);
+                    var currentTask = ts.GetTask(taskName);
 
-                    if (currentTaskList != null)
+                    if (currentTask != null)
                     {
-                        var task = currentTaskList.Definition;
+                        var task = currentTask.Definition;
                         // Clearing first leaves exactly one action. The triggers passed in are not
                         // applied to an existing task.
                         task.Actions.Clear();
@@ -64,11 +64,11 @@ namespace Common.Helper
             {
                 using (var ts = new Microsoft.Win32.TaskScheduler.TaskService())
                 {
-                    var currentTaskList = ts.GetTask(taskName);
+                    var currentTask = ts.GetTask(taskName);
 
-                    if (currentTaskList != null)
+                    if (currentTask != null)
                     {
-                        var task = currentTaskList.Definition;
+                        var task = currentTask.Definition;
                         task.Actions.Clear();
                         task.Actions.Add(new ExecAction(executablePath, null, null));
 
@@ -99,11 +99,11 @@ namespace Common.Helper
                     }
 
                     // A newly registered task is fetched again so it can be run at once.
-                    if (currentTaskList == null) currentTaskList = ts.GetTask(taskName);
+                    if (currentTask == null) currentTask = ts.GetTask(taskName);
 
-                    if (currentTaskList != null)
+                    if (currentTask != null)
                     {
-                        currentTaskList.Run();
+                        currentTask.Run();
                     }
                 }
 

@@ -29,16 +29,16 @@ namespace Common.Helper
 
         public SqlLiteHelper(Dictionary<String, String> connectionOpts)
         {
-            string _dataSource = "";
+            string dataSource = "";
             foreach (KeyValuePair<string, string> items in connectionOpts)
             {
-                _dataSource += String.Format("{0}={1}; ", items.Key, items.Value);
+                dataSource += String.Format("{0}={1}; ", items.Key, items.Value);
             }
             // Trim drops the final space, but the length taken from the untrimmed text keeps the
             // last ';'. For example, {Data Source=a.db, Version=3} gives "Data Source=a.db;
             // Version=3;". An empty dictionary makes Substring throw.
-            _dataSource = _dataSource.Trim().Substring(0, _dataSource.Length - 1);
-            _dbConnection = _dataSource;
+            dataSource = dataSource.Trim().Substring(0, dataSource.Length - 1);
+            _dbConnection = dataSource;
         }
         #endregion
 

@@ -323,13 +323,13 @@ namespace Common.Helper
                 // asking.
                 if (fileName == null || fileName == "")
                 {
-                    using (SaveFileDialog saveFileDialog1 = new SaveFileDialog())
+                    using (SaveFileDialog saveFileDialog = new SaveFileDialog())
                     {
-                        saveFileDialog1.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
-                        saveFileDialog1.RestoreDirectory = false;
-                        saveFileDialog1.FileName = NameSheet;
-                        result = saveFileDialog1.ShowDialog();
-                        fileName = saveFileDialog1.FileName;
+                        saveFileDialog.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
+                        saveFileDialog.RestoreDirectory = false;
+                        saveFileDialog.FileName = NameSheet;
+                        result = saveFileDialog.ShowDialog();
+                        fileName = saveFileDialog.FileName;
                     }
                 }
 
@@ -401,13 +401,13 @@ namespace Common.Helper
                 var result = DialogResult.OK;
                 if (fileName == null || fileName == "")
                 {
-                    using (SaveFileDialog saveFileDialog1 = new SaveFileDialog())
+                    using (SaveFileDialog saveFileDialog = new SaveFileDialog())
                     {
-                        saveFileDialog1.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
-                        saveFileDialog1.RestoreDirectory = false;
-                        saveFileDialog1.FileName = fileName;
-                        result = saveFileDialog1.ShowDialog();
-                        fileName = saveFileDialog1.FileName;
+                        saveFileDialog.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
+                        saveFileDialog.RestoreDirectory = false;
+                        saveFileDialog.FileName = fileName;
+                        result = saveFileDialog.ShowDialog();
+                        fileName = saveFileDialog.FileName;
                     }
                 }
 
@@ -484,13 +484,13 @@ namespace Common.Helper
                 var result = DialogResult.OK;
                 // The dialog opens here even when a fileName is passed; it is only the starting
                 // name.
-                using (SaveFileDialog saveFileDialog1 = new SaveFileDialog())
+                using (SaveFileDialog saveFileDialog = new SaveFileDialog())
                 {
-                    saveFileDialog1.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
-                    saveFileDialog1.RestoreDirectory = false;
-                    saveFileDialog1.FileName = fileName;
-                    result = saveFileDialog1.ShowDialog();
-                    fileName = saveFileDialog1.FileName;
+                    saveFileDialog.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
+                    saveFileDialog.RestoreDirectory = false;
+                    saveFileDialog.FileName = fileName;
+                    result = saveFileDialog.ShowDialog();
+                    fileName = saveFileDialog.FileName;
                 }
 
 

@@ -434,11 +434,11 @@ namespace Common.Helper
                     IRow rowBis = excelSheet.CreateRow(1);
                     int countRow = 1 + writeRow(header, excelSheet, rowBis, listPropertyHeaderSelected, 0, 1, level, out _);
 
-                    IRow rowBis2 = excelSheet.CreateRow(countRow);
+                    IRow linesHeaderRow = excelSheet.CreateRow(countRow);
                     // The font is already bold and shared with the first header row; this changes
                     // nothing.
                     font.IsBold = true;
-                    writeHeader(typeof(L), headerStyle, rowBis2, listPropertyLinesSelected, level, 0);
+                    writeHeader(typeof(L), headerStyle, linesHeaderRow, listPropertyLinesSelected, level, 0);
 
                     countRow++;
                     int countCell = 0;

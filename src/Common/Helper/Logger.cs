@@ -337,11 +337,11 @@ namespace Common.Helper
 
 			while (innerException != null)
 			{
-				DbEntityValidationException exDbEntityValidationException2 = innerException as DbEntityValidationException;
+				DbEntityValidationException innerDbEntityValidationException = innerException as DbEntityValidationException;
 
-				if (exDbEntityValidationException2 != null)
+				if (innerDbEntityValidationException != null)
 				{
-					foreach (DbEntityValidationResult result in exDbEntityValidationException2.EntityValidationErrors)
+					foreach (DbEntityValidationResult result in innerDbEntityValidationException.EntityValidationErrors)
 					{
 						sb.AppendLine("*" + stars + "*** Inner exception type: '" + innerException.GetType().Name + "' - Begin ***");
 						sb.AppendLine();

@@ -305,7 +305,7 @@ namespace Common.Printers
                 var progTicketDay = GlobalProperties.GlobalPropertyCash.Instance().GetSetting<int>(StandardHelper.Enum.CashSetting.day);
                 // Key order is ticket_day_fiscal while the printed number is day-ticket, e.g. key
                 // "0043_0012_7" and printed "0012-0043".
-                var nk = $"{newProgTicket.ToString("0000")}_{progTicketDay.ToString("0000")}_{fiscalProgresiveSetting}";
+                var documentKey = $"{newProgTicket.ToString("0000")}_{progTicketDay.ToString("0000")}_{fiscalProgresiveSetting}";
                 WriteLine("DOCUMENTO N. "+ progTicketDay.ToString("0000") + "-" + newProgTicket.ToString("0000"));
                 WriteLine(fiscalCode??"");
 
@@ -353,7 +353,7 @@ namespace Common.Printers
                 // null.
                 CloseAndCut();
                 Print();
-                return nk;
+                return documentKey;
             }
             catch (Exception e)
             {
@@ -374,10 +374,10 @@ namespace Common.Printers
         /// </summary>
         public string PrintManageDocument(string[] rows, string barcode, string header, bool internalCopy, bool isTicket)
         {
-            var nk = "";
+            var documentKey = "";
             if (internalCopy)
             {
-                nk = PrintManageDocument(rows, barcode, header, false, isTicket);
+                documentKey = PrintManageDocument(rows, barcode, header, false, isTicket);
             }
 
             SelectJustification(Justification.Center);
@@ -437,7 +437,7 @@ namespace Common.Printers
             {
                 var newProgTicket = GlobalProperties.GlobalPropertyCash.Instance().GetSetting<int>(StandardHelper.Enum.CashSetting.current_ticket_number) + 1;
                 var progTicketDay = GlobalProperties.GlobalPropertyCash.Instance().GetSetting<int>(StandardHelper.Enum.CashSetting.day);
-                nk = $"{newProgTicket.ToString("0000")}_{progTicketDay.ToString("0000")}_{fiscalProgresiveSetting}";
+                documentKey = $"{newProgTicket.ToString("0000")}_{progTicketDay.ToString("0000")}_{fiscalProgresiveSetting}";
                 WriteLine("DOCUMENTO N. " + progTicketDay.ToString("0000") + "-" + newProgTicket.ToString("0000"));
             }
             
@@ -454,7 +454,7 @@ namespace Common.Printers
 
             CloseAndCut();
             Print();
-            return nk;
+            return documentKey;
         }
     }
 

@@ -323,13 +323,13 @@ namespace Common.Helper
                 // asking.
                 if (fileName == null || fileName == "")
                 {
-                    using (SaveFileDialog saveFileDialog1 = new SaveFileDialog())
+                    using (SaveFileDialog saveFileDialog = new SaveFileDialog())
                     {
-                        saveFileDialog1.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
-                        saveFileDialog1.RestoreDirectory = false;
-                        saveFileDialog1.FileName = NameSheet;
-                        result = saveFileDialog1.ShowDialog();
-                        fileName = saveFileDialog1.FileName;
+                        saveFileDialog.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
+                        saveFileDialog.RestoreDirectory = false;
+                        saveFileDialog.FileName = NameSheet;
+                        result = saveFileDialog.ShowDialog();
+                        fileName = saveFileDialog.FileName;
                     }
                 }
 
@@ -401,13 +401,13 @@ namespace Common.Helper
                 var result = DialogResult.OK;
                 if (fileName == null || fileName == "")
                 {
-                    using (SaveFileDialog saveFileDialog1 = new SaveFileDialog())
+                    using (SaveFileDialog saveFileDialog = new SaveFileDialog())
                     {
-                        saveFileDialog1.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
-                        saveFileDialog1.RestoreDirectory = false;
-                        saveFileDialog1.FileName = fileName;
-                        result = saveFileDialog1.ShowDialog();
-                        fileName = saveFileDialog1.FileName;
+                        saveFileDialog.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
+                        saveFileDialog.RestoreDirectory = false;
+                        saveFileDialog.FileName = fileName;
+                        result = saveFileDialog.ShowDialog();
+                        fileName = saveFileDialog.FileName;
                     }
                 }
 
@@ -434,11 +434,11 @@ namespace Common.Helper
                     IRow rowBis = excelSheet.CreateRow(1);
                     int countRow = 1 + writeRow(header, excelSheet, rowBis, listPropertyHeaderSelected, 0, 1, level, out _);
 
-                    IRow rowBis2 = excelSheet.CreateRow(countRow);
+                    IRow linesHeaderRow = excelSheet.CreateRow(countRow);
                     // The font is already bold and shared with the first header row; this changes
                     // nothing.
                     font.IsBold = true;
-                    writeHeader(typeof(L), headerStyle, rowBis2, listPropertyLinesSelected, level, 0);
+                    writeHeader(typeof(L), headerStyle, linesHeaderRow, listPropertyLinesSelected, level, 0);
 
                     countRow++;
                     int countCell = 0;
@@ -484,13 +484,13 @@ namespace Common.Helper
                 var result = DialogResult.OK;
                 // The dialog opens here even when a fileName is passed; it is only the starting
                 // name.
-                using (SaveFileDialog saveFileDialog1 = new SaveFileDialog())
+                using (SaveFileDialog saveFileDialog = new SaveFileDialog())
                 {
-                    saveFileDialog1.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
-                    saveFileDialog1.RestoreDirectory = false;
-                    saveFileDialog1.FileName = fileName;
-                    result = saveFileDialog1.ShowDialog();
-                    fileName = saveFileDialog1.FileName;
+                    saveFileDialog.Filter = "xlsx files (*.xlsx)|*.xlsx; |All files (*.*)|*.*";
+                    saveFileDialog.RestoreDirectory = false;
+                    saveFileDialog.FileName = fileName;
+                    result = saveFileDialog.ShowDialog();
+                    fileName = saveFileDialog.FileName;
                 }
 
 
